@@ -17,6 +17,32 @@ namespace LS_Tool
             rtb_adv_doc = "rtb_adv_ENG_user";
             screenN = 0;
 
+            // Start-up values of the fields that are read before anything else sets them.
+            SystemModels = new System.Collections.Generic.List<string>();
+            bs = new BindingSource();
+            parts = new System.Collections.Generic.List<Part>();
+            ImageList = new string[] { "12V/24V NV5", "12V/24V NV5 TOUCH", "LQH 12V NV5", "LQH 12V NV5 TOUCH" };
+            USBimageList = new string[] { "USB_01", "USB_02", "USB_03" };
+            USBTOUCHimageList = new string[] { "USB_01_TOUCH", "USB_02_TOUCH", "USB_03_TOUCH" };
+            SNCOM = new string[10, 2];
+            serialDev = new string[10];
+            ftdiDeviceList = new FTD2XX_NET.FTDI.FT_DEVICE_INFO_NODE[10];
+            availableSerialPorts = new string[0];
+            responseStr = "";
+            backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
+            TotNumPar = TotNumParMax;
+            SetNumPar = SetNumParMax;
+            // The editable rows: PRTM..MAXP, HFR..LSHT, SIZE and ASTM.
+            SetParamCmdNumSel = new int[] { 0, 1, 2, 3, 4, 5, 10, 11, 12, 13, 20, 21 };
+            SetParamCmdString = "SETPRTM SETFCTM SETAUTH SETMATH SETMAXR SETMAXP SETCALR SETCALP SETCASR SETCASP SETHFR SETHBK SETLLNG SETLSHT SETILNF SETILNB SETISHF SETISHB SETCSR SETCSP SETSIZE SETASTM".Split(' ');
+            cmdSetParam = new bool[TotNumParMax];
+            cmdSetParamExecuted = new bool[TotNumParMax];
+            SetP_str_mem = new string[TotNumParMax];
+            DataGridMinValue = "0 0 0 0 0 0 -32768 -32768 -32768 -32768 0 0 0 0 -32768 -32768 -32768 -32768 -32768 -32768 0 0".Split(' ');
+            DataGridMaxValue = "3000 3000 3000 3000 20000 20000 32767 32767 32767 32767 10000 10000 20000 20000 32767 32767 32767 32767 32767 32767 10000 9000".Split(' ');
+            // The earliest BOX build date (yyyymmdd) whose application has the run-mode commands.
+            yyyymmdd_limit = 20200101;
+
             InitializeComponent();
 
             _tabs.SelectedTab = tabPageStandard;
@@ -37,15 +63,22 @@ namespace LS_Tool
             LicenseChk();
             LoadConfig();
             LastRelaiseInfo();
+            // A corrupted file closes the form, which disposes it while it is being built: the
+            // rest of the set-up is skipped and Program.Main does not run it.
+            if (IsDisposed) return;
             listBoxModelInit();
             RenderScreen();
 
+            // Mono raises SelectedIndexChanged while the list is bound and cleared, which Windows
+            // does not do before the window exists: the handler is attached once that is done.
+            listBoxModel.SelectedIndexChanged -= listBoxModelSelectedIndexChanged;
             bs.DataSource = SystemModels;
             listBoxModel.DataSource = bs;
 
             // Binding a ListBox selects its first item by default. Clearing the selection leaves
             // no model chosen at start.
             listBoxModel.SelectedItem = null;
+            listBoxModel.SelectedIndexChanged += listBoxModelSelectedIndexChanged;
 
             //Initialize Advanced View
             string[] row1 = new string[] { "01", "PRTM", "-" };

@@ -15,7 +15,6 @@ using System.Security.Principal;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
-using MessageBoxManagement;
 using Ionic.Zip;
 
 namespace LS_Tool

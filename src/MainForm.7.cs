@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using FTD2XX_NET;
-using GrayIris.Utilities.Windows.MessageBoxEx;
 using System.Linq;
 
 namespace LS_Tool
@@ -866,8 +865,10 @@ namespace LS_Tool
             if (dataGridView1.CurrentCell != null)
             {
                 // The value column (2) is always made current, so a click anywhere in a row edits
-                // the value.
-                dataGridView1.CurrentCell = dataGridView1.CurrentRow.Cells[2];
+                // the value. Mono, unlike Windows, moves to a cell that is already current and
+                // raises this event again, so the value cell is set only when another one is.
+                if (dataGridView1.CurrentCell.ColumnIndex != 2)
+                    dataGridView1.CurrentCell = dataGridView1.CurrentRow.Cells[2];
 
 
                 // Scrolls the advanced text to the "name:" entry of the selected parameter, if

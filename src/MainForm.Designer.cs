@@ -6,21 +6,6 @@ namespace LS_Tool
 		/// Designer variable used to keep track of non-visual components.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private System.Windows.Forms.GroupBox groupBoxAntSel;
-		private System.Windows.Forms.Label labelModel;
-		private System.Windows.Forms.ListBox listBoxModel;
-		private System.Windows.Forms.GroupBox groupBoxLang;
-		private System.Windows.Forms.GroupBox groupBoxStatus;
-		private System.Windows.Forms.Label labelErr;
-		private System.Windows.Forms.Label labelCom;
-		private System.Windows.Forms.Button buttonLedErr;
-		private System.Windows.Forms.Button buttonLedCom;
-		private System.Windows.Forms.ProgressBar progressBar;
-		private System.Windows.Forms.Button buttonStart;
-		private System.Windows.Forms.Button buttonLedBox;
-
-		private System.Windows.Forms.ToolTip toolTip;
-		private System.Windows.Forms.Button buttonRun;
 		
 		private void InitializeComponent()
 		{

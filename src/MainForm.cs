@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using UsbLibrary;
 using System.Threading;
 using System.IO.Ports;
 using System.Drawing.Imaging;
 using FTD2XX_NET;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using MessageBoxManagerNS;
 
 using System.Security.Cryptography;
 using System.Security;
@@ -276,7 +274,7 @@ namespace LS_Tool
         string[,] SNCOM;
         private string LastCOM;
         private string LastSN;
-        private int LinnepeBox;
+        private int MeltatorBox;
         private bool ImgConnectUSB;
         private bool dynscanEnabled;
 
@@ -345,7 +343,6 @@ namespace LS_Tool
 
         private string PrevLastSerialPort;
 
-        private IContainer components;
         private System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.Label labelDBVer;
         private System.Windows.Forms.GroupBox groupBoxDBVer;

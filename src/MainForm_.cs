@@ -9,10 +9,7 @@ using System.IO;
 using System.Resources;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using MessageBox_manager;
-using tClockMinuteSpeed;
 using LS_Tool;
-using MeldeDex.Instrumentation.ARMV ;
 using Ionic.Zip ; // Zip Library used ...
 
 /// <summary>

@@ -17,7 +17,8 @@ namespace LS_Tool
 			// Both calls must come before any window is created; Run returns when MainForm closes.
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new MainForm());
+			MainForm mainForm = new MainForm();
+			if (!mainForm.IsDisposed) Application.Run(mainForm);
 		}
 		
 	}

@@ -1,0 +1,170 @@
+// Test helpers: one UI thread for every test, a message pump, answers to message boxes, access to
+// MainForm's private members, and a fresh program folder (Conf/, Data/) for each test.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LS_Tool.Tests
+{
+    public static class Ui
+    {
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static readonly Dictionary<string, byte[]> pristineData = new Dictionary<string, byte[]>();
+        private static readonly HashSet<Form> seen = new HashSet<Form>();
+
+        public static string Dir { get { return Application.StartupPath; } }
+
+        /// <summary>Text of each message box in the order shown, and its button captions.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        public static readonly List<string> Captions = new List<string>();
+
+        /// <summary>Picks the caption of the button to click for a message; null clicks the first.</summary>
+        public static Func<string, string> Answer;
+
+        /// <summary>Runs once on an idle pass while no message box is up.</summary>
+        public static Action OnIdle;
+
+        static Ui()
+        {
+            foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Data"), "*", SearchOption.AllDirectories))
+                pristineData[f] = File.ReadAllBytes(f);
+            Thread thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            work.Add(() => Application.Idle += Idle);
+        }
+
+        /// <summary>Runs a test on the UI thread with a fresh program folder.</summary>
+        public static void Run(Action test)
+        {
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(() =>
+            {
+                try
+                {
+                    Reset();
+                    test();
+                }
+                catch (Exception e) { error = e; }
+                finally
+                {
+                    foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+                    done.Set();
+                }
+            });
+            done.WaitOne();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        private static void Reset()
+        {
+            Messages.Clear();
+            Captions.Clear();
+            Answer = null;
+            OnIdle = null;
+            foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Conf"))) File.Delete(f);
+            Directory.Delete(Path.Combine(Dir, "Data"), true);
+            foreach (KeyValuePair<string, byte[]> f in pristineData)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(f.Key));
+                File.WriteAllBytes(f.Key, f.Value);
+            }
+        }
+
+        private static List<Form> OpenForms()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms) forms.Add(f);
+            return forms;
+        }
+
+        // A message box is answered on the idle pass after the one that first saw it, so that
+        // MessageBoxManager has relabelled its buttons by then.
+        private static void Idle(object sender, EventArgs e)
+        {
+            bool boxUp = false;
+            foreach (Form f in OpenForms())
+            {
+                if (f.GetType().Name != "MessageBoxForm") continue;
+                boxUp = true;
+                if (seen.Add(f)) continue;
+                string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                Messages.Add(text);
+                List<Button> buttons = new List<Button>();
+                foreach (Control c in f.Controls) if (c is Button) buttons.Add((Button)c);
+                buttons.Sort((a, b) => a.Left.CompareTo(b.Left));
+                Captions.Add(string.Join("|", buttons.ConvertAll(b => b.Text)));
+                string wanted = Answer == null ? null : Answer(text);
+                (buttons.Find(b => b.Text == wanted) ?? buttons[0]).PerformClick();
+            }
+            if (!boxUp && OnIdle != null)
+            {
+                Action once = OnIdle;
+                OnIdle = null;
+                once();
+            }
+        }
+
+        /// <summary>Pumps messages until the condition holds; fails after the timeout.</summary>
+        public static void Pump(Func<bool> until, int seconds = 30, string what = "condition")
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until())
+            {
+                if (watch.Elapsed.TotalSeconds > seconds)
+                    throw new TimeoutException("Timed out waiting for " + what + "; messages: " + string.Join(" / ", Messages));
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        public static void Wait(double seconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            Pump(() => watch.Elapsed.TotalSeconds >= seconds, (int)seconds + 30);
+        }
+
+        public static bool Said(string text) { return Messages.Exists(m => m.Contains(text)); }
+
+        public static void Write(string relative, string text) { File.WriteAllText(Path.Combine(Dir, relative), text); }
+        public static string Read(string relative) { return File.ReadAllText(Path.Combine(Dir, relative)); }
+
+        // Private members of MainForm, by name.
+        public static T Get<T>(this MainForm form, string name)
+        {
+            FieldInfo f = typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            return (T)f.GetValue(form);
+        }
+
+        public static void Set(this MainForm form, string name, object value)
+        {
+            typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+        }
+
+        public static object Call(this MainForm form, string name, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
+        }
+
+        public static void Click(this MainForm form, string button)
+        {
+            form.Get<Button>(button).PerformClick();
+        }
+
+        public static string Text(this MainForm form, string control)
+        {
+            return form.Get<Control>(control).Text;
+        }
+    }
+}
