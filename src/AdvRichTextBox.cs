@@ -48,6 +48,15 @@ namespace LS_Tool
 		}
 
 		/// <summary>
+		/// Windows Forms shows a null line as an empty one; Mono's TextBoxBase throws on it.
+		/// </summary>
+		public new string[] Lines
+		{
+			get { return base.Lines; }
+			set { base.Lines = Array.ConvertAll(value, line => line ?? ""); }
+		}
+
+		/// <summary>
 		/// Shows the control on the line below the first occurrence of marker; a marker that is
 		/// not in the text adds nothing.
 		/// </summary>

@@ -1,5 +1,5 @@
 using System;
-using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,9 +31,9 @@ namespace LS_Tool.Tests
                 int models = 0;
                 RunMain(form =>
                 {
-                    step = form.Text("richTextBoxStep");
-                    date = form.Text("labelDBVer");
-                    start = form.Text("buttonStart");
+                    step = form.TextOf("richTextBoxStep");
+                    date = form.TextOf("labelDBVer");
+                    start = form.TextOf("buttonStart");
                     models = form.Get<ListBox>("listBoxModel").Items.Count;
                 });
                 Assert.Contains("1/9", step);
@@ -43,6 +43,7 @@ namespace LS_Tool.Tests
                 Assert.Equal(4, models);
                 Assert.Contains("english", Ui.Read("Conf/conf.ini"));
                 Assert.Empty(Ui.Messages);
+                return Task.CompletedTask;
             });
         }
 
@@ -57,6 +58,7 @@ namespace LS_Tool.Tests
                 RunMain(form => shown = true);
                 Assert.True(Ui.Said("corrupted"));
                 Assert.False(shown);
+                return Task.CompletedTask;
             });
         }
     }

@@ -1,13 +1,13 @@
 // Test helpers: one UI thread for every test, a message pump, answers to message boxes, access to
 // MainForm's private members, and a fresh program folder (Conf/, Data/) for each test.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,9 +17,10 @@ namespace LS_Tool.Tests
 {
     public static class Ui
     {
-        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         private static readonly Dictionary<string, byte[]> pristineData = new Dictionary<string, byte[]>();
         private static readonly HashSet<Form> seen = new HashSet<Form>();
+        private static SynchronizationContext ui;
+        private static Exception failure;   // the first exception an event handler let escape
 
         public static string Dir { get { return Application.StartupPath; } }
 
@@ -33,37 +34,54 @@ namespace LS_Tool.Tests
         /// <summary>Runs once on an idle pass while no message box is up.</summary>
         public static Action OnIdle;
 
-        static Ui()
+        // The UI thread runs a real message loop, as the program does, so message boxes run their
+        // own loops with idle passes (Application.DoEvents would suppress those).
+        private static void StartUiThread()
         {
             foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Data"), "*", SearchOption.AllDirectories))
                 pristineData[f] = File.ReadAllBytes(f);
-            Thread thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
+            SynchronizationContext context = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                context = SynchronizationContext.Current;
+                Application.Idle += Idle;
+                Application.ThreadException += (sender, e) => { if (failure == null) failure = e.Exception; };
+                ready.Set();
+                while (true) Application.Run();
+            });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            work.Add(() => Application.Idle += Idle);
+            ready.WaitOne();
+            ui = context;
         }
 
         /// <summary>Runs a test on the UI thread with a fresh program folder.</summary>
-        public static void Run(Action test)
+        public static void Run(Func<Task> test)
         {
+            if (ui == null) StartUiThread();
             Exception error = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            work.Add(() =>
+            ui.Post(async state =>
             {
                 try
                 {
                     Reset();
-                    test();
+                    failure = null;
+                    await test();
+                    if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
                 }
                 catch (Exception e) { error = e; }
                 finally
                 {
-                    foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+                    foreach (Form f in OpenForms()) f.Dispose();
+                    Reset();
                     done.Set();
                 }
-            });
-            done.WaitOne();
+            }, null);
+            if (!done.WaitOne(TimeSpan.FromMinutes(3))) throw new TimeoutException("The test did not end; messages: " + string.Join(" / ", Messages));
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -116,23 +134,27 @@ namespace LS_Tool.Tests
             }
         }
 
-        /// <summary>Pumps messages until the condition holds; fails after the timeout.</summary>
-        public static void Pump(Func<bool> until, int seconds = 30, string what = "condition")
+        /// <summary>Completes once the condition holds; fails after the timeout.</summary>
+        public static Task Until(Func<bool> condition, int seconds = 30, string what = "condition")
         {
+            TaskCompletionSource<bool> done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             Stopwatch watch = Stopwatch.StartNew();
-            while (!until())
+            System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 10 };
+            poll.Tick += (s, e) =>
             {
-                if (watch.Elapsed.TotalSeconds > seconds)
-                    throw new TimeoutException("Timed out waiting for " + what + "; messages: " + string.Join(" / ", Messages));
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
+                if (condition()) done.TrySetResult(true);
+                else if (watch.Elapsed.TotalSeconds > seconds)
+                    done.TrySetException(new TimeoutException("Timed out waiting for " + what + "; messages: " + string.Join(" / ", Messages)));
+                else return;
+                poll.Dispose();
+            };
+            poll.Start();
+            return done.Task;
         }
 
-        public static void Wait(double seconds)
+        public static Task Wait(double seconds)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            Pump(() => watch.Elapsed.TotalSeconds >= seconds, (int)seconds + 30);
+            return Task.Delay(TimeSpan.FromSeconds(seconds));
         }
 
         public static bool Said(string text) { return Messages.Exists(m => m.Contains(text)); }
@@ -157,12 +179,12 @@ namespace LS_Tool.Tests
             return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(form, args);
         }
 
-        public static void Click(this MainForm form, string button)
+        public static void Press(this MainForm form, string button)
         {
             form.Get<Button>(button).PerformClick();
         }
 
-        public static string Text(this MainForm form, string control)
+        public static string TextOf(this MainForm form, string control)
         {
             return form.Get<Control>(control).Text;
         }
