@@ -802,6 +802,9 @@ namespace LS_Tool
             if ((dataGridView1.CurrentCell.RowIndex > 5 && dataGridView1.CurrentCell.RowIndex < 10) || (dataGridView1.CurrentCell.RowIndex > 13 && dataGridView1.CurrentCell.RowIndex < TotNumPar - 2))
             {
                 MessageBox.Show(STR_READ_ONLY_PARAMETER_______, "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                // The edit is cancelled: Mono, unlike Windows, goes on editing the cell that is no
+                // longer current once this handler has cleared it.
+                e.Cancel = true;
                 dataGridView1.EndEdit();
                 LastRowEdit = dataGridView1.CurrentCell.RowIndex;
                 LastColEdit = dataGridView1.CurrentCell.ColumnIndex;

@@ -1,5 +1,3 @@
-using System;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,58 +5,38 @@ namespace LS_Tool.Tests
 {
     public class StartTests
     {
-        // Program.Main as the program starts: the window is checked once it is up, then closed.
-        private static void RunMain(Action<MainForm> whileShown)
-        {
-            Action check = null;
-            check = () =>
-            {
-                MainForm shown = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as MainForm : null;
-                if (shown == null || !shown.Visible) { Ui.OnIdle = check; return; }
-                whileShown(shown);
-                shown.Close();
-            };
-            Ui.OnIdle = check;
-            typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-        }
-
         [Fact]
         public void StartsInEnglishAtStepOneWithModelsAndDatabaseDate()
         {
-            Ui.Run(() =>
+            Ui.Run(async () =>
             {
-                string step = null, date = null, start = null;
-                int models = 0;
-                RunMain(form =>
-                {
-                    step = form.TextOf("richTextBoxStep");
-                    date = form.TextOf("labelDBVer");
-                    start = form.TextOf("buttonStart");
-                    models = form.Get<ListBox>("listBoxModel").Items.Count;
-                });
+                MainForm form = new MainForm();
+                form.Show();
+                await Ui.Until(() => form.Visible, 30, "the main window");
+                string step = form.TextOf("richTextBoxStep");
                 Assert.Contains("1/9", step);
                 Assert.DoesNotContain("2/9", step);
-                Assert.Equal("20261201 10:00:00", date);
-                Assert.Equal("START", start);
-                Assert.Equal(4, models);
+                Assert.Equal("20261201 10:00:00", form.TextOf("labelDBVer"));
+                Assert.Equal("START", form.TextOf("buttonStart"));
+                Assert.Equal(4, form.Get<ListBox>("listBoxModel").Items.Count);
+                Assert.Equal(-1, form.Get<ListBox>("listBoxModel").SelectedIndex);
                 Assert.Contains("english", Ui.Read("Conf/conf.ini"));
                 Assert.Empty(Ui.Messages);
-                return Task.CompletedTask;
             });
         }
 
         [Fact]
-        public void CorruptedReleaseFileIsReportedAndTheFormCloses()
+        public void CorruptedReleaseFileIsReportedAndTheProgramEnds()
         {
-            Ui.Run(() =>
+            Ui.Run(async () =>
             {
                 string cfg = Ui.Read("Data/LocalLSRelease.cfg");
                 Ui.Write("Data/LocalLSRelease.cfg", cfg.Replace("DatabaseVersion = [1]", "DatabaseVersion = [2]"));
-                bool shown = false;
-                RunMain(form => shown = true);
+                // Program.Main returns at once: the form closed while it was built and is not run.
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
                 Assert.True(Ui.Said("corrupted"));
-                Assert.False(shown);
-                return Task.CompletedTask;
+                Assert.Empty(Application.OpenForms);
+                await Ui.Wait(0);
             });
         }
     }

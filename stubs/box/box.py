@@ -5,7 +5,7 @@ is plugging the box in (and switching it on); stopping it is unplugging it.
 
 Boot loader: ESC, INFO, BOXPROG and PANPROG (an XModem-CRC receiver; the received image becomes the
 BOX or PAN application and its build date is the one found in its text), RUN. Run mode: GETALLP,
-SET<name> value, SETWLA and RESET, each reply ending with the prompt "READY >"."""
+SET<name> value (whole numbers only), SETWLA and RESET, each reply ending with the prompt "READY >"."""
 import argparse
 import re
 import socket
@@ -110,7 +110,8 @@ class Link:
             reply = "RESET\r\nOK\r\n"
         elif cmd == "SETWLA":
             reply = "SETWLA\r\nOK\r\n"
-        elif cmd.startswith("SET") and cmd[3:].split(" ")[0] in NAMES and len(cmd.split(" ")) == 2:
+        elif (cmd.startswith("SET") and len(cmd.split(" ")) == 2 and cmd[3:].split(" ")[0] in NAMES
+              and cmd.split(" ")[1].lstrip("-").isdigit()):
             name, value = cmd[3:].split(" ")
             with box.lock:
                 box.values[NAMES.index(name)] = value

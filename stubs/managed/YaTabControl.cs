@@ -42,9 +42,18 @@ namespace GrayIris.Utilities.UI.Controls
         public XlTabDrawer TabDrawer { get; set; }
         public Font TabFont { get; set; }
 
+        private int current;
+
+        // Deselecting comes first, with the tab that is left.
+        protected override void OnDeselecting(TabControlCancelEventArgs e)
+        {
+            current = e.TabPageIndex;
+            base.OnDeselecting(e);
+        }
+
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
-            TabChangingEventArgs tcea = new TabChangingEventArgs(SelectedIndex, e.TabPageIndex);
+            TabChangingEventArgs tcea = new TabChangingEventArgs(current, e.TabPageIndex);
             if (TabChanging != null)
                 TabChanging(this, tcea);
             e.Cancel = tcea.Cancel;

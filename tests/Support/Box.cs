@@ -102,5 +102,45 @@ namespace LS_Tool.Tests
             box.PlugIn(options);
             return Ui.Until(() => form.IsDisposed || form.TextOf("richTextBoxStep").Contains("System detected"), 30, "the box to be detected");
         }
+    
+        /// <summary>A tab selected as a click on it selects it.</summary>
+        public static void SelectTab(MainForm form, string page)
+        {
+            form.Get<TabControl>("_tabs").SelectedTab = form.Get<TabPage>(page);
+        }
+
+        /// <summary>The box detected, the advanced tab entered (its prompt answered OK) and the
+        /// box's values read in run mode.</summary>
+        public static async Task<MainForm> Running(Box box, string licence = "USER", params string[] options)
+        {
+            MainForm form = await Open();
+            if (licence != "USER") Licence(form, licence);
+            await ToScanStep(form, Standard);
+            await Detect(form, box, options);
+            SelectTab(form, "tabPageAdvanced");
+            await Ui.Until(() => form.Get<bool>("Running") && form.Get<bool>("GetAllPCmdParsed") && form.Cursor == Cursors.Default, 30, "the values");
+            Ui.Messages.Remove("Click OK to enter the advanced mode.");
+            return form;
+        }
+
+        /// <summary>The licence state set in-process, with what the licence check enables for it.</summary>
+        public static void Licence(MainForm form, string licence)
+        {
+            form.Set("LicType", licence);
+            form.Call("pictureBoxLangENGClick", null, EventArgs.Empty);
+            foreach (string name in new[] { "buttonSet", "buttonReset", "buttonWLA", "buttonLoad" })
+                form.Get<Button>(name).Enabled = form.Get<Button>(name).Visible = true;
+            form.Get<DataGridView>("dataGridView1").ReadOnly = false;
+        }
+
+        public static DataGridView Grid(MainForm form)
+        {
+            return form.Get<DataGridView>("dataGridView1");
+        }
+
+        public static string Value(MainForm form, int row)
+        {
+            return (string)Grid(form).Rows[row].Cells[2].Value;
+        }
     }
 }

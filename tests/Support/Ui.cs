@@ -31,8 +31,9 @@ namespace LS_Tool.Tests
         /// <summary>Picks the caption of the button to click for a message; null clicks the first.</summary>
         public static Func<string, string> Answer;
 
-        /// <summary>Runs once on an idle pass while no message box is up.</summary>
-        public static Action OnIdle;
+        /// <summary>The path a file dialog is answered with.</summary>
+        public static string FileName;
+
 
         // The UI thread runs a real message loop, as the program does, so message boxes run their
         // own loops with idle passes (Application.DoEvents would suppress those).
@@ -49,7 +50,7 @@ namespace LS_Tool.Tests
                 Application.Idle += Idle;
                 Application.ThreadException += (sender, e) => { if (failure == null) failure = e.Exception; };
                 ready.Set();
-                while (true) Application.Run();
+                Application.Run();
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
@@ -90,7 +91,7 @@ namespace LS_Tool.Tests
             Messages.Clear();
             Captions.Clear();
             Answer = null;
-            OnIdle = null;
+            FileName = null;
             foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Conf"))) File.Delete(f);
             Directory.Delete(Path.Combine(Dir, "Data"), true);
             foreach (KeyValuePair<string, byte[]> f in pristineData)
@@ -111,11 +112,16 @@ namespace LS_Tool.Tests
         // MessageBoxManager has relabelled its buttons by then.
         private static void Idle(object sender, EventArgs e)
         {
-            bool boxUp = false;
             foreach (Form f in OpenForms())
             {
+                if (f.GetType().Name == "DialogForm" && seen.Add(f))
+                {
+                    foreach (Control c in f.Controls)
+                        if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = FileName;
+                    foreach (Control c in f.Controls)
+                        if (c is Button && (c.Text == "Save" || c.Text == "Open")) ((Button)c).PerformClick();
+                }
                 if (f.GetType().Name != "MessageBoxForm") continue;
-                boxUp = true;
                 if (seen.Add(f)) continue;
                 string text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                 Messages.Add(text);
@@ -125,12 +131,6 @@ namespace LS_Tool.Tests
                 Captions.Add(string.Join("|", buttons.ConvertAll(b => b.Text)));
                 string wanted = Answer == null ? null : Answer(text);
                 (buttons.Find(b => b.Text == wanted) ?? buttons[0]).PerformClick();
-            }
-            if (!boxUp && OnIdle != null)
-            {
-                Action once = OnIdle;
-                OnIdle = null;
-                once();
             }
         }
 
