@@ -39,19 +39,14 @@ namespace LS_Tool.Tests
 
         public Box PlugIn(params string[] options)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Ui.Dir, "box.py") + "\" --port " + Port + " " + string.Join(" ", options));
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            process = Process.Start(psi);
-            process.StandardOutput.ReadLine();
+            process = Stub.Start("box.py", "--port " + Port + " " + string.Join(" ", options));
             return this;
         }
 
         public void Unplug()
         {
             if (process == null) return;
-            if (!process.HasExited) process.Kill();
-            process.WaitForExit();
+            Stub.Stop(process);
             process = null;
         }
 
@@ -60,6 +55,26 @@ namespace LS_Tool.Tests
             Unplug();
             adapters.Remove(Serial);
             Publish();
+        }
+    }
+
+    public static class Stub
+    {
+        /// <summary>Starts a stand-in script of stubs/ and waits for the line it prints once ready.</summary>
+        public static Process Start(string script, string arguments)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Ui.Dir, script) + "\" " + arguments);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            Process process = Process.Start(psi);
+            process.StandardOutput.ReadLine();
+            return process;
+        }
+
+        public static void Stop(Process process)
+        {
+            if (!process.HasExited) process.Kill();
+            process.WaitForExit();
         }
     }
 
