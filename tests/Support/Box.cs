@@ -105,7 +105,12 @@ namespace LS_Tool.Tests
         public static Task ToScanStep(MainForm form, string model)
         {
             ChooseModel(form, model);
-            int scan = model.Contains("TOUCH") ? 8 : 7;
+            return ToScanStep(form);
+        }
+
+        public static Task ToScanStep(MainForm form)
+        {
+            int scan = form.Get<bool>("FirmwareSTD") ? 7 : 8;
             while (form.Get<int>("screenN") < scan) form.Press("buttonStart");
             // Adapters present before the scan checks for a new one are taken as other boxes.
             return Ui.Until(() => form.TextOf("richTextBoxStep").Contains("control box now") && form.Get<bool>("ConnectedDeviceChk"), 30, "the connect-box text");
