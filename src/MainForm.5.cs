@@ -144,6 +144,9 @@ namespace LS_Tool
 					
 					// Setting SelectedItem runs listBoxModelSelectedIndexChanged, which refreshes
 					// the picture, FirmwareSTD and screenN.
+					// Production has no model step: the list is open from the start (CONFERMA locks it).
+					listBoxModelEnabled = true;
+					listBoxModel.Enabled = true;
 					listBoxModel.SelectedItem = LastModel;
 					
 					LastRelaiseInfo();

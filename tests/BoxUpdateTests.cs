@@ -68,7 +68,7 @@ namespace LS_Tool.Tests
                     form.Press("buttonStart");
                     Assert.True(Ui.Said("Critical update:"));
                     Assert.False(form.Enabled);
-                    await Ui.Until(() => Ui.Said("Critical update complete"), 60, "the end of the critical update");
+                    await Ui.Until(() => Ui.Said("Critical update complete") && form.Enabled, 60, "the end of the critical update");
                     Assert.True(form.Enabled);
                     Assert.Same(form.Get<Control>("tabPageAdvanced"), form.Get<TabControl>("_tabs").SelectedTab);
                     Assert.Equal("New Dec 01 2026 10:00:00", form.TextOf("labelBoxNewFW"));

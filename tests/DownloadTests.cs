@@ -70,7 +70,7 @@ namespace LS_Tool.Tests
 
                 form.Set("buttonDownloadFlash", false);
                 form.Press("buttonDownload");
-                await Ui.Until(() => Ui.Said("Download error"), 30, "the error of an unreachable server");
+                await Ui.Until(() => Ui.Said("Download error") && form.Get<bool>("buttonDownloadFlash"), 30, "the error of an unreachable server");
                 Assert.True(form.Get<bool>("buttonDownloadFlash") && form.Get<bool>("buttonStartFlash"));
 
                 server = Server("--damaged");
@@ -79,7 +79,7 @@ namespace LS_Tool.Tests
                     Ui.Messages.Clear();
                     form.Set("buttonDownloadFlash", false);
                     form.Press("buttonDownload");
-                    await Ui.Until(() => Ui.Messages.Count > 0, 30, "the error of a damaged file");
+                    await Ui.Until(() => Ui.Messages.Count > 0 && form.Get<bool>("buttonDownloadFlash"), 30, "the error of a damaged file");
                     Assert.True(Ui.Said("Download error"), string.Join(" / ", Ui.Messages));
                     Assert.True(form.Get<bool>("buttonDownloadFlash"));
                 }

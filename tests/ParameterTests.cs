@@ -28,7 +28,7 @@ namespace LS_Tool.Tests
                     Wizard.Grid(form).Rows[0].Cells[2].Value = "700";
                     Wizard.Grid(form).Rows[21].Cells[2].Value = "500";
                     form.Press("buttonSet");
-                    await Ui.Until(() => Ui.Said("parameters have been updated"), 30, "the success message");
+                    await Ui.Until(() => Ui.Said("parameters have been updated") && form.Cursor == Cursors.Default, 30, "the success message");
                     Assert.Equal("700", Wizard.Value(form, 0));
                     Assert.Equal("500", Wizard.Value(form, 21));
                     Assert.Equal(Color.Green, Wizard.Grid(form).Rows[0].Cells[2].Style.ForeColor);
@@ -61,7 +61,7 @@ namespace LS_Tool.Tests
                     MainForm form = await Wizard.Running(box, Professional);
                     Wizard.Grid(form).Rows[0].Cells[2].Value = "700";
                     form.Press("buttonSet");
-                    await Ui.Until(() => Ui.Said("parameters have been updated"), 30, "the success message");
+                    await Ui.Until(() => Ui.Said("parameters have been updated") && form.Cursor == Cursors.Default, 30, "the success message");
                     form.Press("buttonReset");
                     Assert.Equal("!", Wizard.Value(form, 0));
                     Assert.Equal(Color.Red, Wizard.Grid(form).Rows[0].Cells[2].Style.ForeColor);

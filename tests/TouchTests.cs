@@ -25,7 +25,7 @@ namespace LS_Tool.Tests
                         form.Press("buttonStart");
                         await Ui.Until(() => form.TextOf("richTextBoxStep").Contains("Connect the touch panel"), 30, "the connect-panel text");
                         Panel("plug");
-                        await Ui.Until(() => Ui.Said("touch panel has been updated"), 60, "the panel update");
+                        await Ui.Until(() => Ui.Said("touch panel has been updated") && form.Get<int>("screenN") == 3, 60, "the panel update");
                         Assert.Equal("Old Jun 15 2024 08:30:00", form.TextOf("labelPanFWversion"));
                         Assert.Equal("New Dec 01 2026 10:00:00", form.TextOf("labelPanNewFW"));
                         Assert.Equal(3, form.Get<int>("screenN"));

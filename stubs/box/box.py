@@ -67,6 +67,8 @@ class Link:
         try:
             while True:
                 b = self.byte()
+                if self.box.options.off:
+                    continue
                 if b == ESC:
                     with self.box.lock:
                         self.box.running = False
@@ -181,6 +183,7 @@ def main():
     p.add_argument("--no-pan", dest="pan_board", action="store_false", help="PAN board not present")
     p.add_argument("--astm-error", action="store_true", help="the laser ASTM does not answer (9999)")
     p.add_argument("--fail-transfer", action="store_true", help="NAK every XModem block")
+    p.add_argument("--off", action="store_true", help="switched off: the adapter is there, the box answers nothing")
     options = p.parse_args()
     box = Box(options)
     server = socket.socket()

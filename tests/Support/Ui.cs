@@ -31,6 +31,10 @@ namespace LS_Tool.Tests
         /// <summary>Picks the caption of the button to click for a message; null clicks the first.</summary>
         public static Func<string, string> Answer;
 
+        /// <summary>The button the production confirm dialog is answered with, and the dialog shown.</summary>
+        public static string DialogButton;
+        public static ModelForm Dialog;
+
         /// <summary>The path a file dialog is answered with.</summary>
         public static string FileName;
 
@@ -92,6 +96,8 @@ namespace LS_Tool.Tests
             Captions.Clear();
             Answer = null;
             FileName = null;
+            DialogButton = null;
+            Dialog = null;
             foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Conf"))) File.Delete(f);
             Directory.Delete(Path.Combine(Dir, "Data"), true);
             foreach (KeyValuePair<string, byte[]> f in pristineData)
@@ -114,6 +120,11 @@ namespace LS_Tool.Tests
         {
             foreach (Form f in OpenForms())
             {
+                if (f is ModelForm && seen.Add(f))
+                {
+                    Dialog = (ModelForm)f;
+                    ((Button)f.Controls.Find(DialogButton, true)[0]).PerformClick();
+                }
                 if (f.GetType().Name == "DialogForm" && seen.Add(f))
                 {
                     foreach (Control c in f.Controls)
@@ -134,7 +145,8 @@ namespace LS_Tool.Tests
             }
         }
 
-        /// <summary>Completes once the condition holds; fails after the timeout.</summary>
+        /// <summary>Completes once the condition holds while no dialog is up (so that the test goes
+        /// on in the main loop, not in a dialog's); fails after the timeout.</summary>
         public static Task Until(Func<bool> condition, int seconds = 30, string what = "condition")
         {
             TaskCompletionSource<bool> done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -142,10 +154,10 @@ namespace LS_Tool.Tests
             System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 10 };
             poll.Tick += (s, e) =>
             {
-                if (condition()) done.TrySetResult(true);
-                else if (watch.Elapsed.TotalSeconds > seconds)
+                if (watch.Elapsed.TotalSeconds > seconds)
                     done.TrySetException(new TimeoutException("Timed out waiting for " + what + "; messages: " + string.Join(" / ", Messages)));
-                else return;
+                else if (OpenForms().Exists(f => f.Modal) || !condition()) return;
+                else done.TrySetResult(true);
                 poll.Dispose();
             };
             poll.Start();
