@@ -43,8 +43,9 @@ namespace LS_Tool.Tests
         // own loops with idle passes (Application.DoEvents would suppress those).
         private static void StartUiThread()
         {
-            foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Data"), "*", SearchOption.AllDirectories))
-                pristineData[f] = File.ReadAllBytes(f);
+            string pristine = Path.Combine(Dir, "PristineData");
+            foreach (string f in Directory.GetFiles(pristine, "*", SearchOption.AllDirectories))
+                pristineData[Path.Combine(Dir, "Data") + f.Substring(pristine.Length)] = File.ReadAllBytes(f);
             SynchronizationContext context = null;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
@@ -99,7 +100,7 @@ namespace LS_Tool.Tests
             DialogButton = null;
             Dialog = null;
             foreach (string f in Directory.GetFiles(Path.Combine(Dir, "Conf"))) File.Delete(f);
-            Directory.Delete(Path.Combine(Dir, "Data"), true);
+            if (Directory.Exists(Path.Combine(Dir, "Data"))) Directory.Delete(Path.Combine(Dir, "Data"), true);
             foreach (KeyValuePair<string, byte[]> f in pristineData)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(f.Key));
