@@ -7,6 +7,7 @@ that panel.py creates at that name). Takes the arguments LS_Tool passes:
 File paths may arrive with Windows backslashes."""
 import os
 import sys
+import time
 
 BLOCK = 0x1000
 
@@ -16,6 +17,7 @@ def path(name):
 
 
 def main(argv):
+    sys.stdout.reconfigure(line_buffering=True)
     port, args = None, []
     i = 0
     while i < len(argv):
@@ -43,7 +45,7 @@ def main(argv):
                     flash.seek(start + done)
                     flash.write(data[done:done + BLOCK])
                     percent = min(100, (done + BLOCK) * 100 // len(data))
-                    print("Writing at 0x%08x... (%d %%)" % (start + done, percent), flush=True)
+                    print("Writing at 0x%08x... (%d %%)" % (start + done, percent))
                 print("Wrote %d bytes at 0x%08x." % (len(data), start))
                 print("Hash of data verified.")
         elif args[:1] == ["read_flash"]:
@@ -57,6 +59,7 @@ def main(argv):
             print("A fatal error occurred: unknown command %s" % " ".join(args))
             return 2
     print("Hard resetting via RTS pin...")
+    time.sleep(0.5)  # the reset pulse, during which the caller still reads the output
     return 0
 
 
