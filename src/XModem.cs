@@ -29,7 +29,7 @@ namespace XModem
 	/// </summary>
 	public class XModem
 	{
-		private const byte SOH = 0x01, STX = 0x02, EOT = 0x04, ACK = 0x06, NAK = 0x15, CAN = 0x18, PAD = 0x1A;
+		private const byte SOH = 0x01, STX = 0x02, EOT = 0x04, ACK = 0x06, NAK = 0x15, CAN = 0x18, PAD = 0x1A, CRC_MODE = (byte)'C';
 		private const int MaxRetries = 10;
 
 		private readonly FTDI device;
@@ -53,7 +53,7 @@ namespace XModem
 		{
 			int blockSize = oneK ? 1024 : 128;
 			int sent = 0;
-			bool ok = WaitFor((byte)'C', worker, e);
+			bool ok = WaitForReceiver(worker, e);
 			for (byte number = 1; ok && sent < length; number++)
 			{
 				byte[] packet = new byte[blockSize + 5];
@@ -90,21 +90,24 @@ namespace XModem
 			worker.ReportProgress(percPacket, new CurrentState { percPacket = percPacket, result = result });
 		}
 
-		// Reads until the wanted byte, a CAN, a cancel request or MaxRetries read timeouts.
-		private bool WaitFor(byte wanted, BackgroundWorker worker, DoWorkEventArgs e)
+		// A cancel request ends the transfer as cancelled.
+		private static bool Cancelled(BackgroundWorker worker, DoWorkEventArgs e)
+		{
+			if (worker.CancellationPending) e.Cancel = true;
+			return e.Cancel;
+		}
+
+		// Reads until the receiver's 'C', a CAN, a cancel request or MaxRetries read timeouts.
+		private bool WaitForReceiver(BackgroundWorker worker, DoWorkEventArgs e)
 		{
 			byte[] one = new byte[1];
 			for (int timeouts = 0; timeouts < MaxRetries; )
 			{
-				if (worker.CancellationPending)
-				{
-					e.Cancel = true;
-					return false;
-				}
+				if (Cancelled(worker, e)) return false;
 				uint read = 0;
 				if (device.Read(one, 1, ref read) != FTDI.FT_STATUS.FT_OK) return false;
 				if (read == 0) timeouts++;
-				else if (one[0] == wanted) return true;
+				else if (one[0] == CRC_MODE) return true;
 				else if (one[0] == CAN) return false;
 			}
 			return false;
@@ -115,11 +118,7 @@ namespace XModem
 			byte[] one = new byte[1];
 			for (int retry = 0; retry < MaxRetries; retry++)
 			{
-				if (worker.CancellationPending)
-				{
-					e.Cancel = true;
-					return false;
-				}
+				if (Cancelled(worker, e)) return false;
 				uint count = 0;
 				if (device.Write(packet, packet.Length, ref count) != FTDI.FT_STATUS.FT_OK) return false;
 				// Bytes other than ACK, NAK and CAN (such as a late 'C') are skipped.
