@@ -42,6 +42,9 @@ namespace LS_Tool
             DataGridMaxValue = "3000 3000 3000 3000 20000 20000 32767 32767 32767 32767 10000 10000 20000 20000 32767 32767 32767 32767 32767 32767 10000 9000".Split(' ');
             // The earliest BOX build date (yyyymmdd) whose application has the run-mode commands.
             yyyymmdd_limit = 20200101;
+            // Production's saved configuration: empty until Conf/model.ini is read.
+            LastB = LastP = LastModel = LastPRTM = LastFCTM = LastAUTH = LastMATH = LastMAXR = LastMAXP = LastCALR = LastCALP = "";
+            LastCASR = LastCASP = LastHFR = LastHBK = LastLLNG = LastLSHT = LastILNF = LastILNB = LastISHF = LastISHB = LastCSR = LastCSP = LastSIZE = LastASTM = "";
 
             InitializeComponent();
 

@@ -484,7 +484,6 @@ namespace LS_Tool
                      }
                      else
                      {
-                        return;
                      }
                      
                   }

@@ -47,8 +47,8 @@ namespace LS_Tool
                             // TryToDisconnect is raised only for the duration of the direct
                             // ButtonDISClick call.
                             TryToDisconnect = true;
-				ButtonDISClick(new Object(), new EventArgs());
                             disconnected = true;
+				ButtonDISClick(new Object(), new EventArgs());
                             TryToDisconnect = false ;
                             return ;
                         }

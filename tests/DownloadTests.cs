@@ -55,6 +55,9 @@ namespace LS_Tool.Tests
                     await Ui.Until(() => Ui.Said("new firmware database is available"), 30, "the confirmation");
                     await Ui.Wait(0.5);
                     Assert.Single(Ui.Messages);
+                    // The window takes START again.
+                    form.Press("buttonStart");
+                    Assert.Contains("2/9", form.TextOf("richTextBoxStep"));
                 }
                 finally { Stub.Stop(server); }
 

@@ -25,6 +25,11 @@ namespace LS_Tool.Tests
                 Assert.Contains("Produzione", form.TextOf("richTextBoxStep"));
                 Assert.True(form.Get<bool>("ModelSelectionFlash"));
                 Assert.True(form.Get<ListBox>("listBoxModel").Enabled);
+                // The default configuration: its values in the grid, its model (a standard one)
+                // chosen before CAMBIA cleared the list.
+                foreach (int row in new[] { 0, 1, 2, 3, 4, 5, 10, 11, 12, 13, 20, 21 })
+                    Assert.Equal(Production.Factory[row], Wizard.Value(form, row));
+                Assert.True(form.Get<bool>("FirmwareSTD"));
                 form.Dispose();
 
                 string[] values = Production.Factory.Select((v, i) => i == 0 ? "700" : v).ToArray();
@@ -74,9 +79,16 @@ namespace LS_Tool.Tests
                     ToolTip tip = form.Get<ToolTip>("toolTip");
                     Assert.Equal("Ultima programmazione -> LS_BOX_20261201.zip", tip.GetToolTip(form.Get<Label>("labelBoxNewFW")));
                     Assert.Equal("Ultima programmazione -> LS_PAN_20261201.zip", tip.GetToolTip(form.Get<Label>("labelPanNewFW")));
-                    await Ui.Until(() => form.Get<bool>("Running") && Wizard.Value(form, 21) == "400", 30, "the values in run mode");
+                    await Ui.Until(() => form.Get<bool>("Running") && form.Get<bool>("GetAllPExecuted") && form.Get<bool>("GetAllPCmdParsed"), 30, "the values in run mode");
                     Assert.Same(form.Get<TabPage>("tabPageAdvanced"), form.Get<TabControl>("_tabs").SelectedTab);
                     Assert.Empty(Ui.Messages);
+
+                    // The finished box unplugged: back to the standard tab without a prompt.
+                    Ui.Answer = text => "Annulla";
+                    box.Unplug();
+                    await Ui.Until(() => form.Get<TabControl>("_tabs").SelectedTab == form.Get<TabPage>("tabPageStandard") || Ui.Messages.Count > 0, 30, "the standard tab");
+                    Assert.Empty(Ui.Messages);
+                    Assert.Same(form.Get<TabPage>("tabPageStandard"), form.Get<TabControl>("_tabs").SelectedTab);
                 }
             });
         }
@@ -124,7 +136,7 @@ namespace LS_Tool.Tests
                     MainForm form = await Production.Open();
                     Production.ChooseModel(form, Wizard.Standard);
                     box.PlugIn();
-                    await Ui.Until(() => form.Get<bool>("Running") && Wizard.Value(form, 21) == "400", 60, "the values in run mode");
+                    await Ui.Until(() => form.Get<bool>("Running") && form.Get<bool>("GetAllPExecuted") && form.Get<bool>("GetAllPCmdParsed"), 60, "the values in run mode");
                     Wizard.Grid(form).Rows[0].Cells[2].Value = "700";
                     form.Press("buttonSet");
                     await Ui.Until(() => Ui.Said("CONFIGURAZIONE SALVATA"), 30, "the saved configuration");
