@@ -60,11 +60,14 @@ namespace LS_Tool.Tests
         {
             Ui.Run(async () =>
             {
+                // A box whose application is too old, and one without any.
+                foreach (string[] old in new[] { new[] { "--box", "\"Jun 22 2018 18:09:45\"" }, new[] { "--no-box-app" } })
                 using (Box box = new Box())
                 {
+                    Ui.Messages.Clear();
                     MainForm form = await Wizard.Open();
                     await Wizard.ToScanStep(form, Wizard.Standard);
-                    await Wizard.Detect(form, box, "--box", "\"Jun 22 2018 18:09:45\"");
+                    await Wizard.Detect(form, box, old);
                     form.Press("buttonStart");
                     Assert.True(Ui.Said("Critical update:"));
                     Assert.False(form.Enabled);

@@ -31,12 +31,13 @@ class Box:
     def __init__(self, options):
         self.options = options
         self.dates = {"BOX": options.box, "PAN": options.pan}
+        self.box_app = options.box_app
         self.values = list(FACTORY)
         self.running = False
         self.lock = threading.Lock()
 
     def info(self):
-        box = "BOX " + self.dates["BOX"] if self.options.box_app else "BOX application not found"
+        box = "BOX " + self.dates["BOX"] if self.box_app else "BOX application not found"
         pan = "PAN " + self.dates["PAN"] if self.options.pan_board else "PAN board not present"
         return "Boot loader :  BLM %s\r\nBOX board   : %s\r\nPAN board   : %s\r\n" % (self.options.blm, box, pan)
 
@@ -93,7 +94,7 @@ class Link:
             elif cmd in ("BOXPROG", "PANPROG"):
                 self.send(cmd + "\r\n")
                 self.receive(cmd[:3])
-            elif cmd == "RUN" and box.options.box_app:
+            elif cmd == "RUN" and box.box_app:
                 with box.lock:
                     box.running = True
                 self.send("RUN\r\nBOX application running!\r\n")
@@ -166,9 +167,11 @@ class Link:
             if first == -1:
                 return
         found = BUILD_DATE.search(bytes(image))
-        if found:
-            with self.box.lock:
+        with self.box.lock:
+            if found:
                 self.box.dates[board] = found.group().decode()
+            if board == "BOX":
+                self.box.box_app = True
         self.send("Successfull updated!\r\n")
 
 

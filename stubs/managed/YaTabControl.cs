@@ -56,6 +56,13 @@ namespace GrayIris.Utilities.UI.Controls
             TabChangingEventArgs tcea = new TabChangingEventArgs(current, e.TabPageIndex);
             if (TabChanging != null)
                 TabChanging(this, tcea);
+            // A handler that restarts the program has closed the control with its form: the
+            // change stops here.
+            if (IsDisposed || Disposing)
+            {
+                e.Cancel = true;
+                return;
+            }
             e.Cancel = tcea.Cancel;
             base.OnSelecting(e);
         }
