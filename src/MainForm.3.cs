@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Resources;
 using System.Reflection;
 using FTD2XX_NET;
@@ -117,7 +118,7 @@ namespace LS_Tool
                             i_crc16_model = XModem.CRC16.CRC16_ccitt(buffer, 0, buffer.Length - configArray[configArray.GetUpperBound(0)].Length);
 							// The last line must be a decimal number from 0 to 65535. Anything
 							// else throws and goes to the catch below, which shows the read error
-							// but does not set crc16_model_KO.
+							// and sets crc16_model_KO.
 							n_crc16_model = ushort.Parse(configArray[configArray.GetUpperBound(0)]);
 
 							if (i_crc16_model != n_crc16_model) crc16_model_KO=true;
@@ -125,6 +126,7 @@ namespace LS_Tool
 						catch (Exception ex)
 						{
 							MessageBox.Show(STR_FILE_READ_ERROR___________+" : " + ex.Message);
+							crc16_model_KO = true;
 						}
 					}
 				}
@@ -526,7 +528,7 @@ namespace LS_Tool
 								// Until device.ini records "DeviceFound = true", the wizard stays
 								// on screen 1 and shows the first-connection text instead of
 								// advancing.
-								if (screenN == 1 && !_config[0].Contains("DeviceFound = true")){
+								if (screenN == 1 && !(_config.FirstOrDefault() ?? "").Contains("DeviceFound = true")){
 									
 									buttonStart.FlatAppearance.BorderColor = Color.Lime;
 									richTextBoxStep.Hide();
@@ -693,7 +695,7 @@ namespace LS_Tool
 							else	// Update with FWSTD
 							{
 								// This is the same first-connection gate as in advanced mode.
-								if (screenN == 1 && !_config[0].Contains("DeviceFound = true")){
+								if (screenN == 1 && !(_config.FirstOrDefault() ?? "").Contains("DeviceFound = true")){
 									
 									buttonStart.FlatAppearance.BorderColor = Color.Lime;
 									richTextBoxStep.Hide();

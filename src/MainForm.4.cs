@@ -242,6 +242,7 @@ namespace LS_Tool
 							{
 								serialLast = ftdiDeviceList[i].SerialNumber.ToString();
 
+								h = 0;
 								for (j = 0; j < serialDev.Length; j++)
 								{
 									if (serialDev[j] == null) h++;
@@ -557,6 +558,7 @@ namespace LS_Tool
 								}
 								else
 								{
+									myFtdiDevice.Close();
 									FT230xOpened = false;
 								}
 							}

@@ -753,7 +753,8 @@ namespace LS_Tool
 				openFileDialog1.RestoreDirectory = true;
 				if(openFileDialog1.ShowDialog() == DialogResult.OK)  
 				{try {
-					if ((openFileDialog1.OpenFile()) != null) { 	
+					using (Stream packageStream = openFileDialog1.OpenFile())
+					if (packageStream != null) { 	
 						// Only the path is kept here. The package itself is read later, in
 						// LoadFirmware.
 						FW = openFileDialog1.FileName;
@@ -792,7 +793,8 @@ namespace LS_Tool
 				openFileDialog1.RestoreDirectory = true;
 				if(openFileDialog1.ShowDialog() == DialogResult.OK)  
 				{try {
-					if ((openFileDialog1.OpenFile()) != null) { 	
+					using (Stream packageStream = openFileDialog1.OpenFile())
+					if (packageStream != null) { 	
 						
 						FW = openFileDialog1.FileName;
 						

@@ -375,11 +375,11 @@ namespace LS_Tool
          richTextBoxStep.Cursor = System.Windows.Forms.Cursors.WaitCursor;
          richTextBoxAdvanced.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
+         fileURL = baseURL + LastReleaseZipName;
          Console.WriteLine("Successfully Downloaded File \"{0}\" from \"{1}\"", LastReleaseZipName, fileURL);
          Console.WriteLine("\nDownloaded file saved in the following file system folder:\n\t" + Application.StartupPath + "\\Data\\");
 
          WebClient myWebClient = new WebClient();
-         fileURL = baseURL + LastReleaseZipName;
 
          //Check download file integrity
 
@@ -436,9 +436,9 @@ namespace LS_Tool
                         try
 
                         {
-                           if (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + "Bin\\"))
+                           if (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + "LSBin\\"))
                            {
-                              string[] files = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + "Bin\\", "*.*",
+                              string[] files = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + "LSBin\\", "*.*",
                                            System.IO.SearchOption.AllDirectories);
                               foreach (string file in files)
                               {
@@ -447,13 +447,13 @@ namespace LS_Tool
                                  System.IO.File.SetAttributes(file, attribute & ~FileAttributes.ReadOnly);
                                  System.IO.File.Delete(file);
                               }
-                              System.IO.Directory.Delete(Application.StartupPath + "\\Data\\" + "Bin\\", true);
+                              System.IO.Directory.Delete(Application.StartupPath + "\\Data\\" + "LSBin\\", true);
                            }
 
-                           if (System.IO.File.Exists(LastReleaseZipName))
+                           if (System.IO.File.Exists(Application.StartupPath + "\\Data\\" + LastReleaseZipName))
                            {
-                              System.IO.File.SetAttributes(LastReleaseZipName, FileAttributes.Normal);
-                              System.IO.File.Delete(LastReleaseZipName);
+                              System.IO.File.SetAttributes(Application.StartupPath + "\\Data\\" + LastReleaseZipName, FileAttributes.Normal);
+                              System.IO.File.Delete(Application.StartupPath + "\\Data\\" + LastReleaseZipName);
                            }
                         }
                         catch (Exception e1) { Console.WriteLine("DeleteBinException: " + e1.Message); }
@@ -571,7 +571,7 @@ namespace LS_Tool
                   (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\")))
                {
                   string[] LoadProductDefineFilesEU = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\", "*.*",
-                                       System.IO.SearchOption.AllDirectories);
+                                       System.IO.SearchOption.TopDirectoryOnly);
                   foreach (var SysModel in LoadProductDefineFilesEU)
                   {
                      string newPath = SysModel;
@@ -583,9 +583,9 @@ namespace LS_Tool
                   Console.WriteLine("Bin/EU Directory Not Exists");
                }
 
-               if ((System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "AUS\\")) &&
-                  (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "AUS\\")))
+               if (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "AUS\\"))
                {
+                  System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "AUS\\");
                   string[] LoadProductDefineFilesAUS = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "AUS\\", "*.*",
                                        System.IO.SearchOption.AllDirectories);
                   foreach (var SysModel in LoadProductDefineFilesAUS)
@@ -599,9 +599,9 @@ namespace LS_Tool
                   Console.WriteLine("Bin/AUS Directory Not Exists");
                }
 
-               if ((System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "NZ\\")) &&
-                  (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "NZ\\")))
+               if (System.IO.Directory.Exists(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "NZ\\"))
                {
+                  System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "NZ\\");
                   string[] LoadProductDefinetFilesNZ = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "NZ\\", "*.*",
                                        System.IO.SearchOption.AllDirectories);
                   foreach (var SysModel in LoadProductDefinetFilesNZ)

@@ -265,8 +265,8 @@ namespace LS_Tool
                 checkBox3.ForeColor = Color.LightGray;
                 checkBox4.ForeColor = Color.LightGray;
 
-                // The timer is stopped during the connect sequence. Paths that go on, or that give
-                // up with no port listed, turn it back on.
+                // The timer is stopped during the connect sequence. Paths that go on, that give
+                // up with no port listed, or that stay in advanced mode turn it back on.
                 timer.Enabled = false;
 
                 if (_tabs.SelectedIndex == 1)
@@ -277,7 +277,10 @@ namespace LS_Tool
                         Application.Restart();
                     }
                     else
+                    {
+                        timer.Enabled = true;
                         return;
+                    }
 
                 }
                 else
@@ -613,7 +616,8 @@ namespace LS_Tool
                 {
                     try
                     {
-                        if (openFileDialog.OpenFile() != null)
+                        using (Stream fileStream = openFileDialog.OpenFile())
+                        if (fileStream != null)
                         {
                             string[] lines = System.IO.File.ReadAllLines(openFileDialog.FileName);
                             byte[] Bytes = System.IO.File.ReadAllBytes(openFileDialog.FileName);
@@ -875,8 +879,8 @@ namespace LS_Tool
 
 
                 // Scrolls the advanced text to the "name:" entry of the selected parameter, if
-                // that name occurs in it.
-                if (richTextBoxAdvanced.Find(dataGridView1.CurrentRow.Cells[1].Value.ToString()) >= 0)
+                // that entry occurs in it.
+                if (richTextBoxAdvanced.Find(dataGridView1.CurrentRow.Cells[1].Value.ToString() + ":") >= 0)
                 {
                     richTextBoxAdvanced.Select(richTextBoxAdvanced.Find(dataGridView1.CurrentRow.Cells[1].Value.ToString() + ":"), 0);
                     richTextBoxAdvanced.ScrollToCaret();

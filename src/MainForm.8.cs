@@ -651,17 +651,20 @@ namespace LS_Tool
 
             ReadTouchGattDateTime("old.txt");
 
-            //Reading firmware file	//legge i file compressi e li aggiorna a locale	
-            String numModel = "LS";
-
-            UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + boot_filename);
-            UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + part_filename);
-            UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + appl_filename);
-
             // The counter must be 0 before esptool starts. OutputHandler adds one for each output
             // line containing "100 %", parses progress only while it is 2, and ButtonESPClick
             // treats 3 as success.
             TouchCounterFW = 0;
+
+            //Reading firmware file	//legge i file compressi e li aggiorna a locale	
+            String numModel = "LS";
+
+            // A package that fails its check or its read closes the form, and nothing is flashed.
+            if (!UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + boot_filename)
+                || !UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + part_filename)
+                || !UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + appl_filename))
+                return;
+
             progressBar.Value = 0;
             String esptool_exe = Application.StartupPath + "\\Driver\\esptool-win64\\esptool";
             // The boot image is written at 0x0, the partition image at 0x8000 and the application
@@ -703,12 +706,12 @@ namespace LS_Tool
 
         #region UnzipFirmware + Event buttonCRC_Click
 
-        private void UnzipFirmware(String filename)
+        private bool UnzipFirmware(String filename)
         {
             #region Unzip firmware
             try
             {
-                // A failed check shows a message and closes the form.
+                // A failed check shows a message, closes the form and returns false.
                 if (ZipFile.CheckZip(filename))
                 {
                     using (ZipFile zip1 = ZipFile.Read(filename))
@@ -724,6 +727,7 @@ namespace LS_Tool
                         }
 
                     }
+                    return true;
                 }
                 else
                 {
@@ -736,6 +740,7 @@ namespace LS_Tool
                 MessageBox.Show(STR_FILE_CORRUPTED_REINST_APP_ + " : " + exc1.Message);
                 this.Close();
             }
+            return false;
             #endregion
         }
 
@@ -767,12 +772,13 @@ namespace LS_Tool
                 Application.DoEvents();
             }
             p1.Close();
-            // Throws if esptool did not write the file.
-            string[] lines = File.ReadAllLines(Application.StartupPath + "\\Data\\" + gatt_DateTime_file);
+            // No file when esptool could not read the panel: the read is reported and nothing is
+            // shown.
+            string[] lines = File.Exists(Application.StartupPath + "\\Data\\" + gatt_DateTime_file) ? File.ReadAllLines(Application.StartupPath + "\\Data\\" + gatt_DateTime_file) : null;
             if (lines == null)
             {
                 MessageBox.Show(STR_FILE_CORRUPTED_RETRY______);
-                
+                return;
             }
             else
             {

@@ -33,9 +33,8 @@ namespace LS_Tool
         }
         public override int GetHashCode()
         {
-            // Throws unless the id parses as UInt16, so a null, non-numeric or over-65535 id such
-            // as "70000" fails.
-            return UInt16.Parse(id);
+            // The hash of the id, as Equals compares the id alone; a null id hashes to 0.
+            return id == null ? 0 : id.GetHashCode();
         }
         public string GetPartId()
         {

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,8 +12,17 @@ namespace LS_Tool.Tests
         {
             Ui.Run(async () =>
             {
+                // A device.ini gone or left empty is no found box: START at the model step asks for
+                // the first connection, for a touch model and a standard one.
+                MainForm touch = await Wizard.Open();
+                Wizard.ChooseModel(touch, Wizard.Touch);
+                File.Delete(Path.Combine(Ui.Dir, "Conf/device.ini"));
+                touch.Press("buttonStart");
+                Assert.Contains("First connection", touch.TextOf("richTextBoxStep"));
+                touch.Dispose();
                 using (Box box = new Box())
                 {
+                    Ui.Write("Conf/device.ini", "");
                     MainForm form = await Wizard.Open(deviceFound: false);
                     Ui.Answer = text => text.Contains("was not found") ? "Retry" : null;
                     Wizard.ChooseModel(form, Wizard.Standard);

@@ -16,7 +16,7 @@ namespace LS_Tool.Tests
         {
             Ui.Run(async () =>
             {
-                Process server = Server();
+                Process server = Server("--regions");
                 try
                 {
                     MainForm form = await Wizard.Open();
@@ -27,6 +27,10 @@ namespace LS_Tool.Tests
                     Assert.Contains("DatabaseVersion = [2]", Ui.Read("Data/LocalLSRelease.cfg"));
                     Assert.True(File.Exists(Path.Combine(Ui.Dir, "Data/LocalLSBin/LS_TAPPL_20261210.zip")));
                     Assert.False(File.Exists(Path.Combine(Ui.Dir, "Data/LocalLSBin/LS_TAPPL_20261201.zip")));
+                    // The regional packages keep their folders.
+                    Assert.True(File.Exists(Path.Combine(Ui.Dir, "Data/LocalLSBin/AUS/LS_TAPPL_20261210.zip")));
+                    Assert.True(File.Exists(Path.Combine(Ui.Dir, "Data/LocalLSBin/NZ/LS_TAPPL_20261210.zip")));
+                    Assert.False(Ui.Said("corrupted"));
                     Assert.Equal("LS_BOXT_20261210.zip", form.Get<string>("box_fw"));
                     Assert.Equal("LS_TAPPL_20261210.zip", form.Get<string>("pan_touch_APPL_fw"));
                     Assert.Equal(100, form.Get<System.Windows.Forms.ProgressBar>("progressBar").Value);

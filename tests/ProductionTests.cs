@@ -55,6 +55,14 @@ namespace LS_Tool.Tests
                 Assert.Contains("corrotto", Ui.Dialog.textBoxConfirm1.Text);
                 form.Dispose();
 
+                // A CRC line that is no number: the same corrupted configuration.
+                string ini = Ui.Read("Conf/model.ini");
+                Ui.Write("Conf/model.ini", ini.Substring(0, ini.LastIndexOf('\n') + 1) + "CRC?");
+                form = await Production.Open();
+                Assert.True(Ui.Said("Errore di lettura del file"));
+                Assert.Contains("corrotto", Ui.Dialog.textBoxConfirm1.Text);
+                form.Dispose();
+
                 Production.WriteModelIni("LS_BOX_20250101.zip", Wizard.Standard, values);
                 Ui.Messages.Clear();
                 form = await Production.Open();
@@ -75,6 +83,8 @@ namespace LS_Tool.Tests
                     Production.ChooseModel(form, Wizard.Standard);
                     box.PlugIn();
                     await Ui.Until(() => form.TextOf("buttonStart") == "100% UPDATED!", 60, "the automatic update");
+                    // B and P both chosen: the PAN board too received its package.
+                    Assert.Equal("New Dec 01 2026 10:00:00", form.TextOf("labelPanNewFW"));
                     Assert.Contains("COM3", form.Get<ComboBox>("comboBox1").Items.Cast<string>());
                     ToolTip tip = form.Get<ToolTip>("toolTip");
                     Assert.Equal("Ultima programmazione -> LS_BOX_20261201.zip", tip.GetToolTip(form.Get<Label>("labelBoxNewFW")));
@@ -83,8 +93,13 @@ namespace LS_Tool.Tests
                     Assert.Same(form.Get<TabPage>("tabPageAdvanced"), form.Get<TabControl>("_tabs").SelectedTab);
                     Assert.Empty(Ui.Messages);
 
-                    // The finished box unplugged: back to the standard tab without a prompt.
+                    // CON on the advanced tab, its restart prompt cancelled: the scan goes on.
                     Ui.Answer = text => "Annulla";
+                    form.Call("ButtonCONClick", null, EventArgs.Empty);
+                    Assert.True(Ui.Said("Premere OK per uscire dalla modalità avanzata"));
+                    Ui.Messages.Clear();
+
+                    // The finished box unplugged: back to the standard tab without a prompt.
                     box.Unplug();
                     await Ui.Until(() => form.Get<TabControl>("_tabs").SelectedTab == form.Get<TabPage>("tabPageStandard") || Ui.Messages.Count > 0, 30, "the standard tab");
                     Assert.Empty(Ui.Messages);

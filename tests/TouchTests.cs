@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace LS_Tool.Tests
@@ -10,6 +12,16 @@ namespace LS_Tool.Tests
             Stub.Start("panel.py", action).WaitForExit();
         }
 
+        private static async Task<MainForm> ToTouchStep()
+        {
+            MainForm form = await Wizard.Open();
+            Wizard.ChooseModel(form, Wizard.Touch);
+            form.Press("buttonStart");
+            form.Press("buttonStart");
+            await Ui.Until(() => form.TextOf("richTextBoxStep").Contains("Connect the touch panel"), 30, "the connect-panel text");
+            return form;
+        }
+
         [Fact]
         public void TouchPanelUpdateThenTheBoxUpdate()
         {
@@ -19,11 +31,7 @@ namespace LS_Tool.Tests
                 {
                     try
                     {
-                        MainForm form = await Wizard.Open();
-                        Wizard.ChooseModel(form, Wizard.Touch);
-                        form.Press("buttonStart");
-                        form.Press("buttonStart");
-                        await Ui.Until(() => form.TextOf("richTextBoxStep").Contains("Connect the touch panel"), 30, "the connect-panel text");
+                        MainForm form = await ToTouchStep();
                         Panel("plug");
                         await Ui.Until(() => Ui.Said("touch panel has been updated") && form.Get<int>("screenN") == 3, 60, "the panel update");
                         Assert.Equal("Old Jun 15 2024 08:30:00", form.TextOf("labelPanFWversion"));
@@ -40,6 +48,36 @@ namespace LS_Tool.Tests
                     }
                     finally { Panel("unplug"); }
                 }
+            });
+        }
+
+        [Fact]
+        public void APortWithNoPanelOrADamagedPackageStopsTheTouchUpdate()
+        {
+            Ui.Run(async () =>
+            {
+                try
+                {
+                    // A new port with no panel behind it: each read of the panel reports its failure.
+                    MainForm form = await ToTouchStep();
+                    Panel("plug --no-panel");
+                    await Ui.Until(() => Ui.Messages.Count == 2, 60, "the failed reads");
+                    Assert.True(Ui.Messages.TrueForAll(m => m.Contains("corrupted")));
+                    Assert.Equal("UPDATING", form.TextOf("buttonStart"));
+                    form.Dispose();
+                    Panel("unplug");
+
+                    // A damaged package: the program closes before esptool writes the panel.
+                    Ui.Messages.Clear();
+                    File.WriteAllText(Path.Combine(Ui.Dir, "Data/LocalLSBin/LS_TAPPL_20261201.zip"), "damaged");
+                    form = await ToTouchStep();
+                    Panel("plug");
+                    await Ui.Until(() => form.IsDisposed, 60, "the form to close");
+                    await Ui.Wait(2);
+                    Assert.True(Ui.Said("corrupted"));
+                    Assert.Equal(0, File.ReadAllBytes("/dev/ttyUSB7")[0]);
+                }
+                finally { Panel("unplug"); }
             });
         }
 

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the firmware server www.firmware-server.example. Builds LSRelease.zip (holding
 LSRelease.cfg, beside this script) and LSBin.zip (LSBin/ with the packages that LSRelease.cfg names,
-made here from their build dates) and serves them on this machine at /fwswdb/ with Python's
+made here from their build dates, with --regions also in LSBin/AUS/ and LSBin/NZ/) and serves them on this machine at /fwswdb/ with Python's
 http.server. The host name reaches 127.0.0.1 through a hosts entry that this script adds."""
 import argparse
 import calendar
@@ -57,6 +57,7 @@ def main():
     p.add_argument("--port", type=int, default=80)
     p.add_argument("--app-version", type=int, help="serve this application version instead")
     p.add_argument("--damaged", action="store_true", help="serve a damaged LSRelease.zip")
+    p.add_argument("--regions", action="store_true", help="LSBin.zip also holds the packages in LSBin/AUS/ and LSBin/NZ/")
     options = p.parse_args()
 
     lines = open(os.path.join(HERE, "LSRelease.cfg"), "rb").read().decode().split("\r\n")
@@ -75,7 +76,8 @@ def main():
     with open(os.path.join(root, "fwswdb", "LSRelease.zip"), "wb") as f:
         f.write(release)
     with open(os.path.join(root, "fwswdb", "LSBin.zip"), "wb") as f:
-        f.write(zipped([("LSBin/" + name, zipped([(name.replace("zip", "bin"), image(name))])) for name in packages]))
+        folders = ["LSBin/", "LSBin/AUS/", "LSBin/NZ/"] if options.regions else ["LSBin/"]
+        f.write(zipped([(folder + name, zipped([(name.replace("zip", "bin"), image(name))])) for folder in folders for name in packages]))
 
     with open("/etc/hosts") as f:
         known = any(HOST in line.split() for line in f)

@@ -3,11 +3,12 @@
 the panel's flash, with an application older than the firmware database's. Mono lists the serial
 ports of /dev newest first, while Windows lists a newly plugged port last, which is the one LS_Tool
 takes: the other ports are renamed in place so that the panel's port comes last.
-  panel.py plug [--port /dev/ttyUSB7] [--app "Jun 15 2024 08:30:00"]
+  panel.py plug [--port /dev/ttyUSB7] [--app "Jun 15 2024 08:30:00"] [--no-panel]
   panel.py unplug [--port /dev/ttyUSB7]"""
 import argparse
 import os
 import re
+import stat
 
 PORTS = re.compile(r"tty(S|USB|ACM)\d+$")
 
@@ -17,6 +18,7 @@ def main():
     p.add_argument("action", choices=["plug", "unplug"])
     p.add_argument("--port", default="/dev/ttyUSB7")
     p.add_argument("--app", default="Jun 15 2024 08:30:00", help="build date of the application on the panel")
+    p.add_argument("--no-panel", action="store_true", help="the port is a serial device with no panel behind it")
     options = p.parse_args()
     if options.action == "unplug":
         if os.path.exists(options.port):
@@ -28,8 +30,11 @@ def main():
     # the build date at 0x80.
     flash[0x10070:0x10070 + len(time)] = time.encode()
     flash[0x10080:0x10080 + len(month_day_year)] = month_day_year.encode()
-    with open(options.port, "wb") as f:
-        f.write(flash)
+    if options.no_panel:
+        os.mknod(options.port, stat.S_IFCHR | 0o666, os.makedev(1, 3))
+    else:
+        with open(options.port, "wb") as f:
+            f.write(flash)
     folder = os.path.dirname(options.port)
     for name in os.listdir(folder):
         other = os.path.join(folder, name)
