@@ -103,7 +103,7 @@ namespace LS_Tool
         /// The resource name is "LS_Tool.Resource00." plus the language argument. A missing
         /// resource set throws, and a missing key leaves that string null.
         /// </summary>
-        private void LanguageForm(string Language) // +++
+        private void LanguageForm(string Language)
         {
             ResourceManager rm = new ResourceManager("LS_Tool.Resource00." + Language, Assembly.GetExecutingAssembly());
             STR_OK________________________ = rm.GetString("STR_OK________________________");
@@ -225,7 +225,7 @@ namespace LS_Tool
 
         //Configure WL Analog
 
-        private void ChkWLA() // +++
+        private void ChkWLA()
         {
             try
             {
@@ -289,7 +289,7 @@ namespace LS_Tool
         }
 
         #region ComErrorHandler
-        private void ComErrorHandler() // +++
+        private void ComErrorHandler()
         {
             buttonLedErr.BackColor = Color.Red;
             // Only PRODUCTION licences are asked to restart or close. Other licences only see the
@@ -314,7 +314,7 @@ namespace LS_Tool
 
         #region Event ButtonGetMouseHover
 
-        void ButtonGetMouseHover(object sender, EventArgs e) // +++
+        void ButtonGetMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -332,7 +332,7 @@ namespace LS_Tool
 
         #region Event ButtonSetMouseHover
 
-        void ButtonSetMouseHover(object sender, EventArgs e) // +++
+        void ButtonSetMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -348,7 +348,7 @@ namespace LS_Tool
 
         #region Event ButtonWLAMouseHover
 
-        void ButtonWLAMouseHover(object sender, EventArgs e) // +++
+        void ButtonWLAMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -364,7 +364,7 @@ namespace LS_Tool
 
         #region Event ButtonResetMouseHover
 
-        void ButtonResetMouseHover(object sender, EventArgs e) // +++
+        void ButtonResetMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -380,7 +380,7 @@ namespace LS_Tool
 
         #region Event ButtonSaveMouseHover
 
-        void ButtonSaveMouseHover(object sender, EventArgs e) // +++
+        void ButtonSaveMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -396,7 +396,7 @@ namespace LS_Tool
 
         #region Event ButtonLoadMouseHover
 
-        void ButtonLoadMouseHover(object sender, EventArgs e) // +++
+        void ButtonLoadMouseHover(object sender, EventArgs e)
         {
             try
             {
@@ -412,7 +412,7 @@ namespace LS_Tool
 
         #region Event ComboBox1MouseClick
 
-        void ComboBox1MouseClick(object sender, MouseEventArgs e) // +++
+        void ComboBox1MouseClick(object sender, MouseEventArgs e)
         {
             // An empty list means no serial port was found, so the device is marked as not
             // connected.
@@ -453,7 +453,7 @@ namespace LS_Tool
 
         #region Function IsDriverInstalled
 
-        public bool IsDriverInstalled() // +++
+        public bool IsDriverInstalled()
         {
             bool installed = false;
             //load ftd2xx.dll
@@ -476,7 +476,7 @@ namespace LS_Tool
 
         #region Event CheckBox3CheckedChanged
 
-        void CheckBox3CheckedChanged(object sender, EventArgs e) // +++
+        void CheckBox3CheckedChanged(object sender, EventArgs e)
         {
             // If both checkboxes are cleared, re-enable checkBox3.
             if (!(checkBox3.Checked || checkBox4.Checked))
@@ -488,7 +488,7 @@ namespace LS_Tool
 
         #region Event CheckBox4CheckedChanged
 
-        void CheckBox4CheckedChanged(object sender, EventArgs e) // +++
+        void CheckBox4CheckedChanged(object sender, EventArgs e)
         {
             // If both checkboxes are cleared, re-enable checkBox3.
             if (!(checkBox3.Checked || checkBox4.Checked))
@@ -503,7 +503,7 @@ namespace LS_Tool
         /// <summary>
         /// Giving the control focus on entry lets it take wheel and key input without a click.
         /// </summary>
-        void RichTextBoxAdvancedMouseEnter(object sender, EventArgs e) // +++
+        void RichTextBoxAdvancedMouseEnter(object sender, EventArgs e)
         {
             richTextBoxAdvanced.Select();
         }
@@ -511,7 +511,7 @@ namespace LS_Tool
 
         #region Event DataGridView1MouseEnter
 
-        void DataGridView1MouseEnter(object sender, EventArgs e) // +++
+        void DataGridView1MouseEnter(object sender, EventArgs e)
         {
             dataGridView1.Select();
         }
