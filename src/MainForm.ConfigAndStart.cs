@@ -85,9 +85,7 @@ namespace LS_Tool
 						LastMAXR = configArray[9];
 						LastMAXP = configArray[10];
 						LastCALR = configArray[11];
-						// This index sits in slot 12 of the fixed order. If SetNumParMax holds
-						// another value, LastCALP reads a different line of the file.
-						LastCALP = configArray[SetNumParMax];
+						LastCALP = configArray[12];
 						LastCASR = configArray[13];
 						LastCASP = configArray[14];
 						LastHFR = configArray[15];
@@ -97,9 +95,7 @@ namespace LS_Tool
 						LastILNF = configArray[19];
 						LastILNB = configArray[20];
 						LastISHF = configArray[21];
-						// This index sits in slot 22 of the fixed order. If TotNumParMax holds
-						// another value, LastISHB reads a different line of the file.
-						LastISHB = configArray[TotNumParMax];
+						LastISHB = configArray[22];
 						LastCSR = configArray[23];
 						LastCSP = configArray[24];
 						LastSIZE = configArray[25];

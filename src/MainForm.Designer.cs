@@ -143,7 +143,7 @@ namespace LS_Tool
 			this.listBoxModel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
 			this.listBoxModel.ForeColor = System.Drawing.Color.Black;
 			this.listBoxModel.FormattingEnabled = true;
-			this.listBoxModel.ItemHeight = TotNumParMax;
+			this.listBoxModel.ItemHeight = 22;
 			this.listBoxModel.Location = new System.Drawing.Point(17, 80);
 			this.listBoxModel.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.listBoxModel.Name = "listBoxModel";
@@ -296,7 +296,7 @@ namespace LS_Tool
 			this.labelErr.ForeColor = System.Drawing.Color.Firebrick;
 			this.labelErr.Location = new System.Drawing.Point(115, 60);
 			this.labelErr.Name = "labelErr";
-			this.labelErr.Size = new System.Drawing.Size(68, TotNumParMax);
+			this.labelErr.Size = new System.Drawing.Size(68, 22);
 			this.labelErr.TabIndex = 10;
 			this.labelErr.Text = "ERR";
 			this.labelErr.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -306,7 +306,7 @@ namespace LS_Tool
 			this.labelCom.ForeColor = System.Drawing.Color.Firebrick;
 			this.labelCom.Location = new System.Drawing.Point(25, 60);
 			this.labelCom.Name = "labelCom";
-			this.labelCom.Size = new System.Drawing.Size(68, TotNumParMax);
+			this.labelCom.Size = new System.Drawing.Size(68, 22);
 			this.labelCom.TabIndex = 9;
 			this.labelCom.Text = "COM";
 			this.labelCom.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -565,7 +565,7 @@ namespace LS_Tool
 			this.buttonWLA.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			this.buttonWLA.Name = "buttonWLA";
 			this.buttonWLA.Size = new System.Drawing.Size(112, 60);
-			this.buttonWLA.TabIndex = SetNumParMax;
+			this.buttonWLA.TabIndex = 12;
 			this.buttonWLA.Text = "WLA";
 			this.toolTip.SetToolTip(this.buttonWLA, "WLA");
 			this.buttonWLA.UseVisualStyleBackColor = false;
@@ -624,7 +624,7 @@ namespace LS_Tool
 			this.groupBoxHWdetected.Name = "groupBoxHWdetected";
 			this.groupBoxHWdetected.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			this.groupBoxHWdetected.Size = new System.Drawing.Size(261, 98);
-			this.groupBoxHWdetected.TabIndex = TotNumParMax;
+			this.groupBoxHWdetected.TabIndex = 22;
 			this.groupBoxHWdetected.TabStop = false;
 			this.groupBoxHWdetected.Text = "HW Detected";
 			// 
@@ -633,7 +633,7 @@ namespace LS_Tool
 			this.labelBoxHWdetected.ForeColor = System.Drawing.Color.Firebrick;
 			this.labelBoxHWdetected.Location = new System.Drawing.Point(54, 60);
 			this.labelBoxHWdetected.Name = "labelBoxHWdetected";
-			this.labelBoxHWdetected.Size = new System.Drawing.Size(68, TotNumParMax);
+			this.labelBoxHWdetected.Size = new System.Drawing.Size(68, 22);
 			this.labelBoxHWdetected.TabIndex = 8;
 			this.labelBoxHWdetected.Text = "BOX";
 			this.labelBoxHWdetected.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -643,7 +643,7 @@ namespace LS_Tool
 			this.labelPanHWdetected.ForeColor = System.Drawing.Color.Firebrick;
 			this.labelPanHWdetected.Location = new System.Drawing.Point(144, 60);
 			this.labelPanHWdetected.Name = "labelPanHWdetected";
-			this.labelPanHWdetected.Size = new System.Drawing.Size(68, TotNumParMax);
+			this.labelPanHWdetected.Size = new System.Drawing.Size(68, 22);
 			this.labelPanHWdetected.TabIndex = 7;
 			this.labelPanHWdetected.Text = "PAN";
 			this.labelPanHWdetected.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -729,12 +729,12 @@ namespace LS_Tool
 			this.groupBoxFRAMRW.Controls.Add(this.buttonSet);
 			this.groupBoxFRAMRW.Controls.Add(this.buttonGet);
 			this.groupBoxFRAMRW.ForeColor = System.Drawing.Color.Firebrick;
-			this.groupBoxFRAMRW.Location = new System.Drawing.Point(487, SetNumParMax);
+			this.groupBoxFRAMRW.Location = new System.Drawing.Point(487, 12);
 			this.groupBoxFRAMRW.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.groupBoxFRAMRW.Name = "groupBoxFRAMRW";
 			this.groupBoxFRAMRW.Padding = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.groupBoxFRAMRW.Size = new System.Drawing.Size(140, 310);
-			this.groupBoxFRAMRW.TabIndex = SetNumParMax;
+			this.groupBoxFRAMRW.TabIndex = 12;
 			this.groupBoxFRAMRW.TabStop = false;
 			this.groupBoxFRAMRW.Text = "BOX";
 			// 
@@ -788,7 +788,7 @@ namespace LS_Tool
 			this.labelSQFWPAN.ForeColor = System.Drawing.Color.Black;
 			this.labelSQFWPAN.Location = new System.Drawing.Point(79, 79);
 			this.labelSQFWPAN.Name = "labelSQFWPAN";
-			this.labelSQFWPAN.Size = new System.Drawing.Size(TotNumParMax, 50);
+			this.labelSQFWPAN.Size = new System.Drawing.Size(22, 50);
 			this.labelSQFWPAN.TabIndex = 30;
 			this.labelSQFWPAN.Text = "{";
 			this.labelSQFWPAN.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -800,7 +800,7 @@ namespace LS_Tool
 			this.labelSQFWBOX.ForeColor = System.Drawing.Color.Black;
 			this.labelSQFWBOX.Location = new System.Drawing.Point(79, 29);
 			this.labelSQFWBOX.Name = "labelSQFWBOX";
-			this.labelSQFWBOX.Size = new System.Drawing.Size(TotNumParMax, 50);
+			this.labelSQFWBOX.Size = new System.Drawing.Size(22, 50);
 			this.labelSQFWBOX.TabIndex = 27;
 			this.labelSQFWBOX.Text = "{";
 			this.labelSQFWBOX.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -866,7 +866,7 @@ namespace LS_Tool
 			this.Parameter,
 			this.Value});
 			this.dataGridView1.Enabled = false;
-			this.dataGridView1.Location = new System.Drawing.Point(644, TotNumParMax);
+			this.dataGridView1.Location = new System.Drawing.Point(644, 22);
 			this.dataGridView1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.dataGridView1.MultiSelect = false;
 			this.dataGridView1.Name = "dataGridView1";
@@ -1065,7 +1065,7 @@ namespace LS_Tool
 			this.groupBoxDBVer.Name = "groupBoxDBVer";
 			this.groupBoxDBVer.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			this.groupBoxDBVer.Size = new System.Drawing.Size(272, 80);
-			this.groupBoxDBVer.TabIndex = SetNumParMax;
+			this.groupBoxDBVer.TabIndex = 12;
 			this.groupBoxDBVer.TabStop = false;
 			this.groupBoxDBVer.Text = "Database Version";
 			// 

@@ -161,7 +161,7 @@ namespace LS_Tool
 					dataGridView1.Rows[5].Cells["Value"].Value = LastMAXP;
 					dataGridView1.Rows[10].Cells["Value"].Value = LastHFR;
 					dataGridView1.Rows[11].Cells["Value"].Value = LastHBK;
-					dataGridView1.Rows[SetNumParMax].Cells["Value"].Value = LastLLNG;
+					dataGridView1.Rows[12].Cells["Value"].Value = LastLLNG;
 					dataGridView1.Rows[13].Cells["Value"].Value = LastLSHT;
 					dataGridView1.Rows[20].Cells["Value"].Value = LastSIZE;
 					dataGridView1.Rows[21].Cells["Value"].Value = LastASTM;
@@ -199,11 +199,10 @@ namespace LS_Tool
 					else {
 						signForm.textBoxConfirm1.Text = "Spegnere il sistema, premere CONFERMA per confermare l'ultima configurazione utilizzata sotto riportata oppure premere CAMBIA per selezionare una configurazione differente o per chiudere l'applicazione.";
 						
-						// This requires InfoBOXFW and InfoPANFW to be at least SetNumParMax
-						// characters long; otherwise Remove throws. "NESSUNO" means no firmware is
-						// recorded, so no comparison is made.
-						string info_boxfw = InfoBOXFW.Remove(0, SetNumParMax);
-						string info_panfw = InfoPANFW.Remove(0, SetNumParMax);
+						// Remove drops the 12-character prefix "BOX zipFW = " or "PAN zipFW = ".
+						// "NESSUNO" means no firmware is recorded, so no comparison is made.
+						string info_boxfw = InfoBOXFW.Remove(0, 12);
+						string info_panfw = InfoPANFW.Remove(0, 12);
 					
 						if ((info_boxfw != "NESSUNO") && (box_fw != info_boxfw)) {
 							MessageBox.Show("Variazione FW di configurazione " + info_boxfw + ". Salvare una nuova configurazione procedendo fino al comando SET in modalità avanzata. Se si procede comunque sarà utilizzato il FW nel database " + box_fw,

@@ -128,7 +128,7 @@ namespace LS_Tool
                                 DDRetY = responseStr.Substring(7 + responseStr.IndexOf(":  BLM "),3);// Mar
                                 DDRetM = responseStr.Substring(11 + responseStr.IndexOf(":  BLM "),2);// 11
                                 mmRet = responseStr.Substring(19 + responseStr.IndexOf(":  BLM "),2);// 07
-                                ssRet = responseStr.Substring(TotNumParMax + responseStr.IndexOf(":  BLM "),2);// 47
+                                ssRet = responseStr.Substring(22 + responseStr.IndexOf(":  BLM "),2);// 47
                                 yyRet = responseStr.Substring(25 + responseStr.IndexOf(":  BLM "),2);// 08
                                 // DDRetY is exactly three characters, so Replace turns a month
                                 // name into just its two digits. An unknown name gives "00", and
