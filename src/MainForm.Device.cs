@@ -240,7 +240,7 @@ namespace LS_Tool
 						{
 							if (ConnectedDeviceChk)
 							{
-								serialLast = ftdiDeviceList[i].SerialNumber.ToString();
+								serialLast = ftdiDeviceList[i].SerialNumber;
 
 								h = 0;
 								for (j = 0; j < serialDev.Length; j++)
@@ -278,7 +278,7 @@ namespace LS_Tool
 							{
 								// Before the check phase, each matching serial is recorded in
 								// serialDev as the set of boxes already present.
-								serialDev[d] = ftdiDeviceList[i].SerialNumber.ToString();
+								serialDev[d] = ftdiDeviceList[i].SerialNumber;
 								d++;
 							}
 						}
@@ -381,7 +381,7 @@ namespace LS_Tool
 					{
 						// Last() throws on an empty list, so "no ports" is stored as an empty
 						// name.
-						PrevLastSerialPort = availableSerialPorts.Last().ToString();
+						PrevLastSerialPort = availableSerialPorts.Last();
 					}
 					catch (Exception eo) {
 						PrevLastSerialPort = "";
@@ -397,7 +397,7 @@ namespace LS_Tool
 
 						try
 						{
-							LastSerialPort = availableSerialPorts.Last().ToString();
+							LastSerialPort = availableSerialPorts.Last();
 						}
 						catch (Exception eo) {
 							LastSerialPort = "";
@@ -867,10 +867,7 @@ namespace LS_Tool
 		{
 			timer.Enabled = false;
 
-			string localhost = "LS";
-
-			// The path becomes <StartupPath>\Data\LocalLSBin\<box_fw>.
-			FW = Application.StartupPath + "\\Data\\Local" + localhost + "Bin\\" + box_fw;
+			FW = Application.StartupPath + "\\Data\\LocalLSBin\\" + box_fw;
 
 			// Data to be sent to device
 			String dataToWrite = "BOXPROG\n";
@@ -896,10 +893,7 @@ namespace LS_Tool
 		{
 			timer.Enabled = false;
 
-			string localhost = "LS";
-
-			// The path becomes <StartupPath>\Data\LocalLSBin\<pan_fw>.
-			FW = Application.StartupPath + "\\Data\\Local" + localhost + "Bin\\" + pan_fw;
+			FW = Application.StartupPath + "\\Data\\LocalLSBin\\" + pan_fw;
 
 			// Data to be sent to device
 			String dataToWrite = "PANPROG\n";

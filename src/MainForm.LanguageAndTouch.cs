@@ -627,8 +627,6 @@ namespace LS_Tool
             // availableSerialPorts must be non-null before the first call.
             if (!currentSerialPorts.SequenceEqual(availableSerialPorts))
             {
-                string[] listRemoved = availableSerialPorts.Except(currentSerialPorts).ToArray();
-                string combined = string.Join(Environment.NewLine, listRemoved);
                 availableSerialPorts = currentSerialPorts;
             }
         }
@@ -657,12 +655,10 @@ namespace LS_Tool
             TouchCounterFW = 0;
 
             //Reading firmware file	//legge i file compressi e li aggiorna a locale	
-            String numModel = "LS";
-
             // A package that fails its check or its read closes the form, and nothing is flashed.
-            if (!UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + boot_filename)
-                || !UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + part_filename)
-                || !UnzipFirmware(Application.StartupPath + "\\Data\\Local" + numModel + "Bin\\" + appl_filename))
+            if (!UnzipFirmware(Application.StartupPath + "\\Data\\LocalLSBin\\" + boot_filename)
+                || !UnzipFirmware(Application.StartupPath + "\\Data\\LocalLSBin\\" + part_filename)
+                || !UnzipFirmware(Application.StartupPath + "\\Data\\LocalLSBin\\" + appl_filename))
                 return;
 
             progressBar.Value = 0;
@@ -786,7 +782,7 @@ namespace LS_Tool
             }
             // Any name containing "old" is treated as the pre-flash read, and every other name as
             // the post-flash read.
-            if (gatt_DateTime_file.ToString().Contains("old"))
+            if (gatt_DateTime_file.Contains("old"))
             {
                 // Takes the 11 characters from index 16, then a space, then the first 8
                 // characters, so the first line must hold at least 27 characters. For example,

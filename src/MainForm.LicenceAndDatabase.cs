@@ -572,10 +572,9 @@ namespace LS_Tool
                {
                   string[] LoadProductDefineFilesEU = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\", "*.*",
                                        System.IO.SearchOption.TopDirectoryOnly);
-                  foreach (var SysModel in LoadProductDefineFilesEU)
+                  foreach (var file in LoadProductDefineFilesEU)
                   {
-                     string newPath = SysModel;
-                     System.IO.File.Copy(newPath, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + System.IO.Path.GetFileName(newPath));
+                     System.IO.File.Copy(file, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + System.IO.Path.GetFileName(file));
                   }
                }
                else
@@ -588,10 +587,9 @@ namespace LS_Tool
                   System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "AUS\\");
                   string[] LoadProductDefineFilesAUS = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "AUS\\", "*.*",
                                        System.IO.SearchOption.AllDirectories);
-                  foreach (var SysModel in LoadProductDefineFilesAUS)
+                  foreach (var file in LoadProductDefineFilesAUS)
                   {
-                     string newPath = SysModel;
-                     System.IO.File.Copy(newPath, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "AUS\\" + System.IO.Path.GetFileName(newPath));
+                     System.IO.File.Copy(file, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "AUS\\" + System.IO.Path.GetFileName(file));
                   }
                }
                else
@@ -604,10 +602,9 @@ namespace LS_Tool
                   System.IO.Directory.CreateDirectory(Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "NZ\\");
                   string[] LoadProductDefinetFilesNZ = System.IO.Directory.GetFiles(Application.StartupPath + "\\Data\\" + LoadProductDefine + "Bin\\" + "NZ\\", "*.*",
                                        System.IO.SearchOption.AllDirectories);
-                  foreach (var SysModel in LoadProductDefinetFilesNZ)
+                  foreach (var file in LoadProductDefinetFilesNZ)
                   {
-                     string newPath = SysModel;
-                     System.IO.File.Copy(newPath, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "NZ\\" + System.IO.Path.GetFileName(newPath));
+                     System.IO.File.Copy(file, Application.StartupPath + "\\Data\\" + "Local" + LoadProductDefine + "Bin\\" + "NZ\\" + System.IO.Path.GetFileName(file));
                   }
                }
                else

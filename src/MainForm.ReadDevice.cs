@@ -964,7 +964,7 @@ namespace LS_Tool
                     {
                         ftStatus = myFtdiDevice.GetRxBytesAvailable(ref numBytesToRead);
                         
-                        if (numBytesToRead > (UInt32)0)
+                        if (numBytesToRead > 0)
                         {
                             // Data is appended only on FT_OK, and a failed read drops that chunk.
                             // The next call tries again on whatever is then available.
