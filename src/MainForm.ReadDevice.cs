@@ -103,14 +103,14 @@ namespace LS_Tool
                             yyyymmdd = 0;
                             yyyymmddhhmmss = 0;
                             
-                            string YYRet = "0000" ;
-                            string DDRetY = "000" ;
-                            string DDRetM = "00" ;
-                            string DDRetD = "00" ;
-                            string RRRet = "00" ;
-                            string mmRet = "00" ;
-                            string ssRet = "00" ;
-                            string yyRet = "00" ;
+                            string yearText = "0000" ;
+                            string monthName = "000" ;
+                            string dayText = "00" ;
+                            string monthDigits = "00" ;
+                            string dayDigits = "00" ;
+                            string hourText = "00" ;
+                            string minuteText = "00" ;
+                            string secondText = "00" ;
                             NewBox = 3; // don't care
 
                             if ( responseStr.Contains("BOX board not present") )
@@ -124,61 +124,61 @@ namespace LS_Tool
                                 // characters after the colon instead of 6. Apart from that shift
                                 // it follows the same "Mmm dd yyyy hh:mm:ss" layout as the BOX
                                 // date.
-                                YYRet = responseStr.Substring(14 + responseStr.IndexOf(":  BLM "),4);// 2016
-                                DDRetY = responseStr.Substring(7 + responseStr.IndexOf(":  BLM "),3);// Mar
-                                DDRetM = responseStr.Substring(11 + responseStr.IndexOf(":  BLM "),2);// 11
-                                mmRet = responseStr.Substring(19 + responseStr.IndexOf(":  BLM "),2);// 07
-                                ssRet = responseStr.Substring(22 + responseStr.IndexOf(":  BLM "),2);// 47
-                                yyRet = responseStr.Substring(25 + responseStr.IndexOf(":  BLM "),2);// 08
-                                // DDRetY is exactly three characters, so Replace turns a month
+                                yearText = responseStr.Substring(14 + responseStr.IndexOf(":  BLM "),4);// 2016
+                                monthName = responseStr.Substring(7 + responseStr.IndexOf(":  BLM "),3);// Mar
+                                dayText = responseStr.Substring(11 + responseStr.IndexOf(":  BLM "),2);// 11
+                                hourText = responseStr.Substring(19 + responseStr.IndexOf(":  BLM "),2);// 07
+                                minuteText = responseStr.Substring(22 + responseStr.IndexOf(":  BLM "),2);// 47
+                                secondText = responseStr.Substring(25 + responseStr.IndexOf(":  BLM "),2);// 08
+                                // monthName is exactly three characters, so Replace turns a month
                                 // name into just its two digits. An unknown name gives "00", and
                                 // the resulting date matches none of the known values below.
-                                if ( DDRetY.Contains("Jan") )
-                                    DDRetD = DDRetY.Replace("Jan","01");
+                                if ( monthName.Contains("Jan") )
+                                    monthDigits = monthName.Replace("Jan","01");
                                 else
-                                if ( DDRetY.Contains("Feb") )
-                                    DDRetD = DDRetY.Replace("Feb","02");
+                                if ( monthName.Contains("Feb") )
+                                    monthDigits = monthName.Replace("Feb","02");
                                 else
-                                if ( DDRetY.Contains("Mar") )
-                                    DDRetD = DDRetY.Replace("Mar","03");
+                                if ( monthName.Contains("Mar") )
+                                    monthDigits = monthName.Replace("Mar","03");
                                 else
-                                if ( DDRetY.Contains("Apr") )
-                                    DDRetD = DDRetY.Replace("Apr","04");
+                                if ( monthName.Contains("Apr") )
+                                    monthDigits = monthName.Replace("Apr","04");
                                 else
-                                if ( DDRetY.Contains("May") )
-                                    DDRetD = DDRetY.Replace("May","05");
+                                if ( monthName.Contains("May") )
+                                    monthDigits = monthName.Replace("May","05");
                                 else
-                                if ( DDRetY.Contains("Jun") )
-                                    DDRetD = DDRetY.Replace("Jun","06");
+                                if ( monthName.Contains("Jun") )
+                                    monthDigits = monthName.Replace("Jun","06");
                                 else
-                                if ( DDRetY.Contains("Jul") )
-                                    DDRetD = DDRetY.Replace("Jul","07");
+                                if ( monthName.Contains("Jul") )
+                                    monthDigits = monthName.Replace("Jul","07");
                                 else
-                                if ( DDRetY.Contains("Aug") )
-                                    DDRetD = DDRetY.Replace("Aug","08");
+                                if ( monthName.Contains("Aug") )
+                                    monthDigits = monthName.Replace("Aug","08");
                                 else
-                                if ( DDRetY.Contains("Sep") )
-                                    DDRetD = DDRetY.Replace("Sep","09");
+                                if ( monthName.Contains("Sep") )
+                                    monthDigits = monthName.Replace("Sep","09");
                                 else
-                                if ( DDRetY.Contains("Oct") )
-                                    DDRetD = DDRetY.Replace("Oct","10");
+                                if ( monthName.Contains("Oct") )
+                                    monthDigits = monthName.Replace("Oct","10");
                                 else
-                                if ( DDRetY.Contains("Nov") )
-                                    DDRetD = DDRetY.Replace("Nov","11");
+                                if ( monthName.Contains("Nov") )
+                                    monthDigits = monthName.Replace("Nov","11");
                                 else
-                                if ( DDRetY.Contains("Dec") )
-                                    DDRetD = DDRetY.Replace("Dec","12");
+                                if ( monthName.Contains("Dec") )
+                                    monthDigits = monthName.Replace("Dec","12");
                                 else
-                                    DDRetD = "00";
+                                    monthDigits = "00";
 
                                 // A single-digit day arrives space-padded (" 3"), so the space
                                 // becomes '0' and the date keeps eight digits. For example, "Mar
                                 // 3 2016" gives 20160303.
-                                RRRet = DDRetM.Replace(" ","0");
+                                dayDigits = dayText.Replace(" ","0");
                                 
                                 try
                                 {
-                                        yyyymmdd = int.Parse(YYRet + DDRetD + RRRet);
+                                        yyyymmdd = int.Parse(yearText + monthDigits + dayDigits);
                                 }
                                 catch( Exception )
                                 {
@@ -188,7 +188,7 @@ namespace LS_Tool
                                 
                                 try
                                 {
-                                        yyyymmddhhmmss = long.Parse(YYRet + DDRetD + RRRet + mmRet + ssRet + yyRet);
+                                        yyyymmddhhmmss = long.Parse(yearText + monthDigits + dayDigits + hourText + minuteText + secondText);
                                 }
                                 catch( Exception )
                                 {
@@ -226,14 +226,14 @@ namespace LS_Tool
                             // yyyymmdd holds the BOX build date, not the BLM one.
                             yyyymmdd = 0 ;
                             yyyymmddhhmmss = 0;
-                            YYRet = "0000" ;
-                            DDRetY = "000" ;
-                            DDRetM = "00" ;
-                            DDRetD = "00" ;
-                            RRRet = "00" ;
-                            mmRet = "00" ;
-                            ssRet = "00" ;
-                            yyRet = "00" ;
+                            yearText = "0000" ;
+                            monthName = "000" ;
+                            dayText = "00" ;
+                            monthDigits = "00" ;
+                            dayDigits = "00" ;
+                            hourText = "00" ;
+                            minuteText = "00" ;
+                            secondText = "00" ;
                             if ( responseStr.Contains("BOX board not present") )
                             {
                                 yyyymmdd = 0;
@@ -252,57 +252,57 @@ namespace LS_Tool
                                 // characters after it read "Mmm dd yyyy hh:mm:ss". For example,
                                 // "Jun 22 2018 18:09:45" yields yyyymmdd 20180622 and
                                 // yyyymmddhhmmss 20180622180945.
-                                YYRet = responseStr.Substring(13 + responseStr.IndexOf(": BOX "),4);// 2016
-                                DDRetY = responseStr.Substring(6 + responseStr.IndexOf(": BOX "),3);// Jun
-                                DDRetM = responseStr.Substring(10 + responseStr.IndexOf(": BOX "),2);// 22
-                                mmRet = responseStr.Substring(18 + responseStr.IndexOf(": BOX "),2);// 18
-                                ssRet = responseStr.Substring(21 + responseStr.IndexOf(": BOX "),2);// 09
-                                yyRet = responseStr.Substring(24 + responseStr.IndexOf(": BOX "),2);// 45
+                                yearText = responseStr.Substring(13 + responseStr.IndexOf(": BOX "),4);// 2016
+                                monthName = responseStr.Substring(6 + responseStr.IndexOf(": BOX "),3);// Jun
+                                dayText = responseStr.Substring(10 + responseStr.IndexOf(": BOX "),2);// 22
+                                hourText = responseStr.Substring(18 + responseStr.IndexOf(": BOX "),2);// 18
+                                minuteText = responseStr.Substring(21 + responseStr.IndexOf(": BOX "),2);// 09
+                                secondText = responseStr.Substring(24 + responseStr.IndexOf(": BOX "),2);// 45
                                 //  1234567890123456789012345   
                                 //  Fri Jun 22 18:09:45 2018
-                                if ( DDRetY.Contains("Jan") )
-                                    DDRetD = DDRetY.Replace("Jan","01");
+                                if ( monthName.Contains("Jan") )
+                                    monthDigits = monthName.Replace("Jan","01");
                                 else
-                                if ( DDRetY.Contains("Feb") )
-                                    DDRetD = DDRetY.Replace("Feb","02");
+                                if ( monthName.Contains("Feb") )
+                                    monthDigits = monthName.Replace("Feb","02");
                                 else
-                                if ( DDRetY.Contains("Mar") )
-                                    DDRetD = DDRetY.Replace("Mar","03");
+                                if ( monthName.Contains("Mar") )
+                                    monthDigits = monthName.Replace("Mar","03");
                                 else
-                                if ( DDRetY.Contains("Apr") )
-                                    DDRetD = DDRetY.Replace("Apr","04");
+                                if ( monthName.Contains("Apr") )
+                                    monthDigits = monthName.Replace("Apr","04");
                                 else
-                                if ( DDRetY.Contains("May") )
-                                    DDRetD = DDRetY.Replace("May","05");
+                                if ( monthName.Contains("May") )
+                                    monthDigits = monthName.Replace("May","05");
                                 else
-                                if ( DDRetY.Contains("Jun") )
-                                    DDRetD = DDRetY.Replace("Jun","06");
+                                if ( monthName.Contains("Jun") )
+                                    monthDigits = monthName.Replace("Jun","06");
                                 else
-                                if ( DDRetY.Contains("Jul") )
-                                    DDRetD = DDRetY.Replace("Jul","07");
+                                if ( monthName.Contains("Jul") )
+                                    monthDigits = monthName.Replace("Jul","07");
                                 else
-                                if ( DDRetY.Contains("Aug") )
-                                    DDRetD = DDRetY.Replace("Aug","08");
+                                if ( monthName.Contains("Aug") )
+                                    monthDigits = monthName.Replace("Aug","08");
                                 else
-                                if ( DDRetY.Contains("Sep") )
-                                    DDRetD = DDRetY.Replace("Sep","09");
+                                if ( monthName.Contains("Sep") )
+                                    monthDigits = monthName.Replace("Sep","09");
                                 else
-                                if ( DDRetY.Contains("Oct") )
-                                    DDRetD = DDRetY.Replace("Oct","10");
+                                if ( monthName.Contains("Oct") )
+                                    monthDigits = monthName.Replace("Oct","10");
                                 else
-                                if ( DDRetY.Contains("Nov") )
-                                    DDRetD = DDRetY.Replace("Nov","11");
+                                if ( monthName.Contains("Nov") )
+                                    monthDigits = monthName.Replace("Nov","11");
                                 else
-                                if ( DDRetY.Contains("Dec") )
-                                    DDRetD = DDRetY.Replace("Dec","12");
+                                if ( monthName.Contains("Dec") )
+                                    monthDigits = monthName.Replace("Dec","12");
                                 else
-                                    DDRetD = "00";
+                                    monthDigits = "00";
 
-                                RRRet = DDRetM.Replace(" ","0");
+                                dayDigits = dayText.Replace(" ","0");
                                 
                                 try
                                 {
-                                        yyyymmdd = int.Parse(YYRet + DDRetD + RRRet);
+                                        yyyymmdd = int.Parse(yearText + monthDigits + dayDigits);
                                 }
                                 catch( Exception )
                                 {
@@ -328,7 +328,7 @@ namespace LS_Tool
 
                                 try
                                 {
-                                        yyyymmddhhmmss = long.Parse(YYRet + DDRetD + RRRet + mmRet + ssRet + yyRet);
+                                        yyyymmddhhmmss = long.Parse(yearText + monthDigits + dayDigits + hourText + minuteText + secondText);
                                 }
                                 catch( Exception )
                                 {
