@@ -55,7 +55,7 @@ namespace LS_Tool
 
                     if (ftStatus == FTDI.FT_STATUS.FT_OK)
                     {
-                        string[] comptr = new string[ftdiDeviceCount];
+                        string[] comPorts = new string[ftdiDeviceCount];
 
                         // The list is rebuilt only when the adapter count changes. With the same
                         // count, the panel turns yellow, unless it is already lime from a found
@@ -98,7 +98,7 @@ namespace LS_Tool
 
                         for (cnt = 0; cnt < ftdiDeviceCount; cnt++)
                         {
-                            comptr[cnt] = null;
+                            comPorts[cnt] = null;
                             SNCOM[cnt, 0] = null;
                             SNCOM[cnt, 1] = null;
 
@@ -116,10 +116,10 @@ namespace LS_Tool
                                                                                                                      // Check status
                                     if (ftStatus == FTDI.FT_STATUS.FT_OK)
                                     {
-                                        myFtdiDevice.GetCOMPort(out comptr[cnt]);
+                                        myFtdiDevice.GetCOMPort(out comPorts[cnt]);
 
                                         SNCOM[cnt, 0] = ftdiDeviceList[cnt].SerialNumber;
-                                        SNCOM[cnt, 1] = comptr[cnt];
+                                        SNCOM[cnt, 1] = comPorts[cnt];
 
                                         // Only adapters whose serial number is not yet in parts
                                         // are added, each one advancing the bar by 10.

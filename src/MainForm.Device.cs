@@ -26,8 +26,8 @@ namespace LS_Tool
 			{
 				ResourceManager rmS;
 
-				string STR = "";
-				int TEMP = 0;
+				string stepRtf = "";
+				int stepLength = 0;
 				string Header;
 				string bkpRTF = "";
 
@@ -71,7 +71,7 @@ namespace LS_Tool
 						richTextBoxStep.Rtf = Encoding.ASCII.GetString((byte[])rmS.GetObject("rtb_step_ENG_prod"));
 					}
 
-					STR = richTextBoxStep.Rtf;
+					stepRtf = richTextBoxStep.Rtf;
 				}
 				else
 				{
@@ -112,20 +112,20 @@ namespace LS_Tool
 						// screenN = 0 that runs from "1/9" up to "2/9". When the next marker is
 						// absent, IndexOf gives -1, the difference goes negative and the screen
 						// text falls back to empty.
-						TEMP = richTextBoxStep.Rtf.IndexOf((screenN + 2).ToString("d") + "/9") - richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9");
+						stepLength = richTextBoxStep.Rtf.IndexOf((screenN + 2).ToString("d") + "/9") - richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9");
 
-						if (TEMP >= 0)
+						if (stepLength >= 0)
 						{
 							// The RTF header, meaning everything before "1/9", is put back in
 							// front of the cut so the piece still parses as RTF.
 							Header = richTextBoxStep.Rtf.Substring(0, richTextBoxStep.Rtf.IndexOf("1/9"));
-							STR = richTextBoxStep.Rtf.Substring(richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9"), TEMP);
+							stepRtf = richTextBoxStep.Rtf.Substring(richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9"), stepLength);
 							// The cut is trimmed after its last '.', which drops whatever follows
 							// the final sentence of the step.
-							STR = STR.Remove(STR.LastIndexOf('.') + 1);
-							STR = Header + STR;
+							stepRtf = stepRtf.Remove(stepRtf.LastIndexOf('.') + 1);
+							stepRtf = Header + stepRtf;
 						}
-						else STR = null;
+						else stepRtf = null;
 					}
 					else
 					{
@@ -160,23 +160,23 @@ namespace LS_Tool
 							richTextBoxStep.Rtf = Encoding.ASCII.GetString((byte[])rmS.GetObject("rtb_step_ENG_Touch"));
 						}
 
-						TEMP = richTextBoxStep.Rtf.IndexOf((screenN + 2).ToString("d") + "/9") - richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9");
+						stepLength = richTextBoxStep.Rtf.IndexOf((screenN + 2).ToString("d") + "/9") - richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9");
 
-						if (TEMP >= 0)
+						if (stepLength >= 0)
 						{
 							Header = richTextBoxStep.Rtf.Substring(0, richTextBoxStep.Rtf.IndexOf("1/9"));
-							STR = richTextBoxStep.Rtf.Substring(richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9"), TEMP);
-							STR = STR.Remove(STR.LastIndexOf('.') + 1);
-							STR = Header + STR;
+							stepRtf = richTextBoxStep.Rtf.Substring(richTextBoxStep.Rtf.IndexOf((screenN + 1).ToString("d") + "/9"), stepLength);
+							stepRtf = stepRtf.Remove(stepRtf.LastIndexOf('.') + 1);
+							stepRtf = Header + stepRtf;
 						}
-						else STR = null;
+						else stepRtf = null;
 					}
 				}
 
 				// rmS is assigned on every branch above, so it is never unassigned here.
 				rmS.ReleaseAllResources();
 
-				if (STR == null) STR = "";
+				if (stepRtf == null) stepRtf = "";
 
 				// The box stays hidden while its content is replaced and realigned, and is shown
 				// only once it is finished.
@@ -185,7 +185,7 @@ namespace LS_Tool
 				if (buttonStart.Text == "50% UPDATED!")
 					richTextBoxStep.Rtf = bkpRTF;
 				else
-					richTextBoxStep.Rtf = STR;
+					richTextBoxStep.Rtf = stepRtf;
 
 				// SelectionAlignment acts only on the selection, so the whole text is selected,
 				// justified and then deselected.

@@ -33,8 +33,8 @@ namespace LS_Tool
                 }
                 else
                 {
-                   int CrcStartIndex = 4;
-                   int CrcEndIndex = 14;
+                   int FirstPackageIndex = 4;
+                   int CrcLineIndex = 14;
                    ushort CalculatedCRC = 0x0000;
                    ushort CrcIncludedInConfFile = 1;
                    try 
@@ -49,7 +49,7 @@ namespace LS_Tool
                    box_fw    = null;
                    pan_fw    = null;
 
-                   if (lines.GetUpperBound(0) < CrcEndIndex || (CalculatedCRC != CrcIncludedInConfFile))
+                   if (lines.GetUpperBound(0) < CrcLineIndex || (CalculatedCRC != CrcIncludedInConfFile))
                     {
                         MessageBox.Show(STR_FILE_CORRUPTED_REINST_APP_);
                         Close();
@@ -60,15 +60,15 @@ namespace LS_Tool
 
                        if (FirmwareSTD == true)
                        {
-                           box_fw = (lines[CrcStartIndex + 0].Split(myDelimiter, 2))[1].TrimEnd(']');
-                           pan_fw = (lines[CrcStartIndex + 1].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           box_fw = (lines[FirstPackageIndex + 0].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           pan_fw = (lines[FirstPackageIndex + 1].Split(myDelimiter, 2))[1].TrimEnd(']');
                        }
                        else
                        {
-                           box_fw = (lines[CrcStartIndex + 2].Split(myDelimiter, 2))[1].TrimEnd(']');
-                           pan_touch_BOOT_fw = (lines[CrcStartIndex + 3].Split(myDelimiter, 2))[1].TrimEnd(']');
-                           pan_touch_PART_fw = (lines[CrcStartIndex + 4].Split(myDelimiter, 2))[1].TrimEnd(']');
-                           pan_touch_APPL_fw = (lines[CrcStartIndex + 5].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           box_fw = (lines[FirstPackageIndex + 2].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           pan_touch_BOOT_fw = (lines[FirstPackageIndex + 3].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           pan_touch_PART_fw = (lines[FirstPackageIndex + 4].Split(myDelimiter, 2))[1].TrimEnd(']');
+                           pan_touch_APPL_fw = (lines[FirstPackageIndex + 5].Split(myDelimiter, 2))[1].TrimEnd(']');
 
                            pan_fw = pan_touch_APPL_fw;
                        }
@@ -396,18 +396,18 @@ namespace LS_Tool
                }
             }
             char[] myDelimiter = new char[] { '[', ']' };
-            string[] CLastReleasLines = File.ReadAllLines(Application.StartupPath + "\\Data\\" + LastReleaseCfgName);
-            string[] LLastReleaseLines = File.ReadAllLines(Application.StartupPath + "\\Data\\" + "Local" + LastReleaseCfgName);
+            string[] DownloadedReleaseLines = File.ReadAllLines(Application.StartupPath + "\\Data\\" + LastReleaseCfgName);
+            string[] LocalReleaseLines = File.ReadAllLines(Application.StartupPath + "\\Data\\" + "Local" + LastReleaseCfgName);
 
-            if (CLastReleasLines == null || LLastReleaseLines == null)
+            if (DownloadedReleaseLines == null || LocalReleaseLines == null)
             {
                MessageBox.Show(STR_FILE_CORRUPTED_RETRY______);
             }
             else
             {
                //Check App. version
-               if (Int32.Parse(((CLastReleasLines[0].Split(myDelimiter, 2))[1]).TrimEnd(']'))
-                   > Int32.Parse(((LLastReleaseLines[0].Split(myDelimiter, 2))[1]).TrimEnd(']')))
+               if (Int32.Parse(((DownloadedReleaseLines[0].Split(myDelimiter, 2))[1]).TrimEnd(']'))
+                   > Int32.Parse(((LocalReleaseLines[0].Split(myDelimiter, 2))[1]).TrimEnd(']')))
                {
                   if (MessageBox.Show(STR_NEW_APP_VERSION_FOUND_____, STR_IMPORTANT_ISSUE___________, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.OK)
                   {
@@ -419,8 +419,8 @@ namespace LS_Tool
                else
                {
                   //Check DB version
-                  if (Int32.Parse(((CLastReleasLines[1].Split(myDelimiter, 2))[1]).TrimEnd(']'))
-                     > Int32.Parse(((LLastReleaseLines[1].Split(myDelimiter, 2))[1]).TrimEnd(']')))
+                  if (Int32.Parse(((DownloadedReleaseLines[1].Split(myDelimiter, 2))[1]).TrimEnd(']'))
+                     > Int32.Parse(((LocalReleaseLines[1].Split(myDelimiter, 2))[1]).TrimEnd(']')))
                   {
                      //Update DB
                      if (MessageBox.Show(STR_NEW_DATABASE_VERSION_FOUND, STR_IMPORTANT_ISSUE___________, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.OK)
