@@ -297,8 +297,8 @@ namespace LS_Tool
 					}
 					else
 					{
-						// A value of 2 means a previous update finished (486 treats anything above
-						// 1 as complete). Flags and labels are cleared so a second run starts
+						// A value of 2 means a previous update finished (anything above 1 counts
+						// as complete). Flags and labels are cleared so a second run starts
 						// clean.
 						if (UpdateInProgress == 2)
 						{

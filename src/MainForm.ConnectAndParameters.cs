@@ -43,7 +43,7 @@ namespace LS_Tool
                     return;
                 }
 
-                //Se un dispositivo Ã  connesso, legge la lista dei devices connessi
+                //Se un dispositivo è connesso, legge la lista dei devices connessi
                 //e i numeri seriali dei Drivers FT230X e la porta COM associata 
 
                 if (ftdiDeviceCount != 0)
@@ -655,7 +655,7 @@ namespace LS_Tool
                                     {
 
                                         // The layout is TotNumPar value lines, six info lines and
-                                        // the CRC line. With TotNumPar = 50 that makes 57 lines. A
+                                        // the CRC line. With TotNumPar = 22 that makes 29 lines. A
                                         // file whose CRC matches but whose count differs is
                                         // reported as an old parameter file.
                                         if (lines.Length != TotNumPar + 7)
@@ -801,8 +801,8 @@ namespace LS_Tool
         private void DataGridView1CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
 
-            // Rows 6 to 9, and rows 14 up to TotNumPar - 3, are read-only. With TotNumPar = 50
-            // that is rows 14 to 47, so the last two rows stay editable.
+            // Rows 6 to 9, and rows 14 up to TotNumPar - 3, are read-only. With TotNumPar = 22
+            // that is rows 14 to 19, so the last two rows stay editable.
             if ((dataGridView1.CurrentCell.RowIndex > 5 && dataGridView1.CurrentCell.RowIndex < 10) || (dataGridView1.CurrentCell.RowIndex > 13 && dataGridView1.CurrentCell.RowIndex < TotNumPar - 2))
             {
                 MessageBox.Show(STR_READ_ONLY_PARAMETER_______, "Info", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

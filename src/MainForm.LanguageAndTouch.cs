@@ -209,7 +209,7 @@ namespace LS_Tool
             dataGridView1.Columns[2].HeaderText = STR_DATAGRID_VALUE____________;
 
             // ToUpperInvariant keeps the name independent of the user's culture. For example,
-            // "english" with a USER licence gives "rtb_adv_ENGLISH_user".
+            // "eng" with a USER licence gives "rtb_adv_ENG_user".
             if (LicType == "USER")
                 rtb_adv_doc = "rtb_adv_" + Language.ToUpperInvariant() + "_user";
             else

@@ -935,7 +935,7 @@ namespace LS_Tool
                             if ( SetParamCmdNum < SetNumPar )
                             {
                                 // Integer progress runs over SetNumPar-1 steps. For example, with
-                                // SetNumPar 20, step 1 gives 100/19 = 5 and step 19 gives 100.
+                                // SetNumPar 12, step 1 gives 100/11 = 9 and step 11 gives 100.
                                 progressBar.Value = (SetParamCmdNum*100) / (SetNumPar-1); // 19/19	
                                 SetParamCmd();
                             }
