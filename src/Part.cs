@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 namespace LS_Tool
 {
-    using System;
-
     public class Part : IEquatable<Part>
     {
         private string name;
